@@ -1,0 +1,2 @@
+using GarnoRa.Properties;
+using System.Windows.Forms;

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace SolmeRenCalculatorVersion1
+{
+    [DataContract(
+       Namespace = "http://torbenex"
+   )]
+    public class ReproducibilityType : UncertaintyComponentType
+    {
+        /// <summary>
+        /// Value is set afterwards through an object initializer.
+        /// </summary>
+        public ReproducibilityType()
+        {
+        }
+    }
+}
