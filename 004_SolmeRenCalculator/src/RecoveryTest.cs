@@ -75,6 +75,28 @@ namespace SolmeRenCalculator
 		{
 			return (100-Recovery);
 		}
+
+		/// <summary>
+		/// A single recovery test has no reference uncertainty of its own; RecoveryTestSeries
+		/// supplies it.
+		/// </summary>
+		public double SolveUCref()
+		{
+			throw new NotSupportedException();
+		}
+
+		/// <summary>
+		/// Recovery tests support only relative values.
+		/// </summary>
+		public double SolveAbsUCref()
+		{
+			throw new NotSupportedException();
+		}
+
+		public double SolveAbsBias()
+		{
+			throw new NotSupportedException();
+		}
 		#endregion
 	}
 }

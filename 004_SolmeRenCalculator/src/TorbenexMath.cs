@@ -43,7 +43,7 @@ namespace SolmeRenCalculator
         /// <param name="value">Initial double value which is rounded and converted to string</param>
         /// <param name="decimalPlaces">How many decimal places are rounded and displayed</param>
         /// <returns>String value of rounded decimal number</returns>
-        public static string RoundToString(double value, int decimalPlaces)
+        public static string RoundToString(this double value, int decimalPlaces)
         {
             // Midpoints round away from zero. Example: 2.345 to 2 places gives "2.35", where the
             // default banker's rounding would give "2.34".
