@@ -1,5 +1,4 @@
 using SolmeRenCalculator;
-using SolmeRenCalculator.MessageResources;
 using GarnoRa.Components;
 using GarnoRa.Resources;
 using System;

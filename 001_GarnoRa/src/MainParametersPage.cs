@@ -104,7 +104,7 @@ namespace GarnoRa
             drpMethodAndLab.Enabled = false;
         }
         
-        private static string ReproducibilityTypeToString(ReproducibilityType rt)
+        internal static string ReproducibilityTypeToString(ReproducibilityType rt)
         {
             if (rt == ReproducibilityTypes.ControlSamplesAndReplicateSamples)
             {
@@ -122,7 +122,7 @@ namespace GarnoRa
             }
         }
 
-        private static string BiasTypeToString(BiasType bt)
+        internal static string BiasTypeToString(BiasType bt)
         {
             if (bt == BiasTypes.Crm)
             {

@@ -9,8 +9,6 @@ using SolmeRenCalculator;
 using SybeRen;
 using GarnoRa.Resources;
 using GarnoRa.Components;
-using SolmeRenCalculatorVersion1;
-using SolmeRenCalculatorVersion2;
 using System.Collections.Specialized;
 
 namespace GarnoRa
@@ -231,24 +229,16 @@ namespace GarnoRa
         //gets the directory on which the file is stored
         private string GetDirectory(string filePath)
         {
-            if (filePath.Contains('\\'))
-            {
-                return _strCurrentlyOpenedFile.Substring(0, _strCurrentlyOpenedFile.LastIndexOf('\\'));
-            }
-            else return "";
+            return Path.GetDirectoryName(filePath) ?? "";
         }
 
         /// <summary>
-        /// Returns the part after the last backslash, or the whole string when there is none, e.g.
-        /// C:\data\a.ext gives a.ext.
+        /// Returns the part after the last directory separator, or the whole string when there is
+        /// none, e.g. /data/a.ext gives a.ext.
         /// </summary>
         private string GetFileName(string filePath)
         {
-            if (filePath.Contains('\\'))
-            {
-                return filePath.Substring(filePath.LastIndexOf('\\') + 1);
-            }
-            else return filePath;
+            return Path.GetFileName(filePath);
         }
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
@@ -409,9 +399,7 @@ namespace GarnoRa
 
             if (_strCurrentlyOpenedFile != "")
             {
-                // The opened file path always holds a backslash, being a full dialog or
-                // recent-list path, so LastIndexOf is not -1 here.
-                sfd.InitialDirectory = _strCurrentlyOpenedFile.Substring(0, _strCurrentlyOpenedFile.LastIndexOf('\\'));
+                sfd.InitialDirectory = GetDirectory(_strCurrentlyOpenedFile);
                 sfd.FileName = GetFileName(_strCurrentlyOpenedFile);
             }
 
@@ -438,8 +426,8 @@ namespace GarnoRa
 
                     // Version 1 files pass through the version 2 model, since only a 2-to-3
                     // conversion is used for the final form.
-                    var mukit2 = Misc.ConvertToMUkit2Method(mukit1);
-                    var mukit3 = Misc.ConvertToMUkit3Method(mukit2);
+                    var mukit2 = Components.Misc.ConvertToMUkit2Method(mukit1);
+                    var mukit3 = Components.Misc.ConvertToMUkit3Method(mukit2);
 
                     // An imported calculation has no file yet, so the first save asks for a new
                     // name instead of overwriting the old-format file.
@@ -470,7 +458,7 @@ namespace GarnoRa
                     fs.Close();
 
                     // Conversion happens straight away; the version 2 file is never written back.
-                    var mukit3 = Misc.ConvertToMUkit3Method(mukit2);
+                    var mukit3 = Components.Misc.ConvertToMUkit3Method(mukit2);
 
                     _strCurrentlyOpenedFile = "";
                     Open(mukit3);

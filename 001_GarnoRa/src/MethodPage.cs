@@ -102,7 +102,7 @@ namespace GarnoRa
             // an earlier list would never fire.
             _usfList.ListChanged += _usfList_ListChanged;
             dataGridView1.RowPrePaint += dataGridView1_RowPrePaint;
-            tooltipImage1.Image = Misc.LoadImage("absrelative2.png");
+            tooltipImage1.Image = Components.Misc.LoadImage("absrelative2.png");
             
         }
 

@@ -22,7 +22,7 @@ namespace GarnoRa
         /// The library lives in the per-user application data folder, and that one path is used for
         /// both reading and writing.
         /// </summary>
-        private static String FILEPATH = Application.UserAppDataPath + @"\proftests.xml";
+        private static String FILEPATH = System.IO.Path.Combine(Application.UserAppDataPath, "proftests.xml");
         
         private DateTime? _dtFrom = null;
         private DateTime? _dtTo = null;

@@ -17,7 +17,7 @@ namespace GarnoRa
         /// One shared file under the per-user application data folder holds records of both
         /// absolute and relative form.
         /// </summary>
-        static string FILEPATH = Application.UserAppDataPath + @"\proftests.xml";
+        static string FILEPATH = System.IO.Path.Combine(Application.UserAppDataPath, "proftests.xml");
 
         private DateTime? _dtFrom = null;
         private DateTime? _dtTo = null;

@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 using SolmeRenCalculator;
-using GarnoRa.CalculatorBridging;
 using GarnoRa.Resources;
 
 #endregion

@@ -3,11 +3,7 @@ using SolmeRenReports;
 using System.Windows.Forms;
 using System.IO;
 using SolmeRenReports.NordtestReport;
-using SolmeRenReports.LimsReport;
-using SolmeRenReports.CopyReport;
-using SolmeRenReports.CopyMultipleMethodsReport;
 using System.Diagnostics;
-using SolmeRenCalculator.MessageResources;
 using SolmeRenCalculator;
 using GarnoRa.Components;
 
@@ -76,11 +72,11 @@ namespace GarnoRa
             // folder that holds StaticResources; otherwise the folder sits beside the executable.
             if (Debugger.IsAttached)
             {
-                result = Path.GetFullPath(Application.StartupPath + "\\..\\..\\StaticResources\\");
+                result = Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "..", "StaticResources")) + Path.DirectorySeparatorChar;
             }
             else
             {
-                result = Application.StartupPath + "\\StaticResources\\";
+                result = Path.Combine(Application.StartupPath, "StaticResources") + Path.DirectorySeparatorChar;
             }
             return result;
 

@@ -23,11 +23,11 @@ namespace GarnoRa.Components
 
 			if ( Debugger.IsAttached )
 			{
-				retVal = Path.GetFullPath( Application.StartupPath + @"\..\..\StaticResources\" );
+				retVal = Path.GetFullPath( Path.Combine( Application.StartupPath, "..", "..", "StaticResources" ) ) + Path.DirectorySeparatorChar;
 			}
 			else
 			{
-				retVal = Application.StartupPath + @"\StaticResources\";
+				retVal = Path.Combine( Application.StartupPath, "StaticResources" ) + Path.DirectorySeparatorChar;
 			}
 
 			return retVal;
