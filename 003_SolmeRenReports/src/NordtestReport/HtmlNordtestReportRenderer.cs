@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using SolmeRenReports.NordtestReport.RendererModel;
 
 namespace SolmeRenReports.NordtestReport
 {
@@ -250,6 +252,91 @@ namespace SolmeRenReports.NordtestReport
         }
 
         public Type RenderReturnType { get { return typeof(string); }}
+
+        public void Header(Text company, Text title, Text step, Text action, Text measurand, Text date)
+        {
+            CreateHeader(ToHtml(company), ToHtml(title), ToHtml(step), ToHtml(action), ToHtml(measurand), ToHtml(date));
+        }
+
+        public void StartStep(Text stepNo, params Element[] heading)
+        {
+            StartStepRow(int.Parse(stepNo.Value), ToHtml(heading));
+        }
+
+        /// <summary>
+        /// A row whose only element is a null Text writes nothing, as CreateRow(null) does. A row
+        /// holding Small text is written as a small row.
+        /// </summary>
+        public void AddStepRow(params Element[] elements)
+        {
+            string row = elements.Length == 1 && elements[0] is Text && ((Text)elements[0]).Value == null ? null : ToHtml(elements);
+            if (elements.Any(e => e is Text && ((Text)e).Style == Style.Small))
+                CreateSmallRow(row);
+            else
+                CreateRow(row);
+        }
+
+        public void EndStep()
+        {
+            EndStepRow();
+        }
+
+        public void StartTable(Cell[] columns)
+        {
+            AddInnerTable(columns.Select(c => ToHtml(c.Elements)).ToArray());
+        }
+
+        public void AddTableRow(Cell[] cells)
+        {
+            AddInnerRow(cells.Select(c => ToHtml(c.Elements)).ToArray());
+        }
+
+        public void EndTable()
+        {
+            EndInnerTable();
+        }
+
+        public void EndWithSignature(Text name, Text place, Text date, Text heading)
+        {
+            CreateEndWithSignature(ToHtml(name), ToHtml(place), ToHtml(date), ToHtml(heading));
+        }
+
+        public void End()
+        {
+            CreateEnd();
+        }
+
+        private string ToHtml(params Element[] elements)
+        {
+            return String.Concat(elements.Select(ElementToHtml));
+        }
+
+        /// <summary>
+        /// Texts are encoded and their "\n" become line breaks; the image tag is trimmed so that
+        /// StartStepRow does not turn its line ends into breaks.
+        /// </summary>
+        private string ElementToHtml(Element element)
+        {
+            var text = element as Text;
+            if (text != null)
+            {
+                string html = text.Value == null ? "" : HtmlEncode.EncodeContent(text.Value).Replace("\n", StartNewLine());
+                return text.Style == Style.Bold ? "<b>" + html + "</b>" : html;
+            }
+            if (element is Colon)
+                return ((Colon)element).Style == Style.Bold ? "<b>: </b>" : ": ";
+            if (element is Comma)
+                return ", ";
+            if (element is Space)
+                return " ";
+            if (element is Line)
+                return " - ";
+            if (element is RendererModel.Equals)
+                return "= ";
+            if (element is NewLine)
+                return StartNewLine();
+            return ImageTag(HtmlEncode.EncodeAttribute(((Image)element).Path)).Trim();
+        }
 
         public void AddInnerTable(params string[] columns) 
         {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SolmeRenReports.Resources;
 using SolmeRenReports.NordtestReport.RendererModel;
-using SolmeRenReports.NordtestReport.HtmlRenderer;
 using SolmeRenCalculator;
-using SolmeRenReports.NordtestReport.WordRenderer;
 using System.Globalization;
 
 namespace SolmeRenReports.NordtestReport
