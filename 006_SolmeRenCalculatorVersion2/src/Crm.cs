@@ -1,0 +1,278 @@
+using System;
+using System.Runtime.Serialization;
+using System.ComponentModel;
+
+namespace SolmeRenCalculatorVersion2
+{
+    /// <summary>
+    /// Certified reference material result; measured values come either from direct input or from a
+    /// test series. The values are relative or, when IsAbsolute, in measured units.
+    /// </summary>
+    [DataContract(
+      Namespace = "http://fi-torbenex/crm"
+  )]
+    public class Crm : BaseNotifyPropertyChanged
+    {
+        [DataMember]
+        private double _dblCertConc;
+        [DataMember]
+        private double _dblCertConcSe;
+        [DataMember]
+        private double? _dblMeasuredConc;
+        /// <summary>
+        /// Holds ResultSd or ResultAbsSd, whichever matches IsAbsolute.
+        /// </summary>
+        [DataMember]
+        private double? _dblMeasuredSd;
+        [DataMember]
+        private int? _iResultN;
+        [DataMember]
+        private TestSeriesList _testSeriesList;
+        [DataMember]
+        private string _strAdditionalInformation;
+        [DataMember]
+        private string _strUnit;
+        [DataMember]
+        private DateTime? _dtDateTimeFrom;
+        [DataMember]
+        private DateTime? _dtDateTimeTo;
+        [DataMember]
+        private string _strMatrix;
+
+        /// <summary>
+        /// Direct input of measured values; no test series is attached.
+        /// </summary>
+        public Crm(double certifiedConc, double certifiedConcSd, double measuredConc, double measuredSd, int measuredN, bool isAbsolute)
+        {
+            this._dblCertConc = certifiedConc;
+            this._dblCertConcSe = certifiedConcSd;
+            this._dblMeasuredConc = measuredConc;
+            this._dblMeasuredSd = measuredSd;
+            this._iResultN = measuredN;
+            this.TestSeriesList = null;
+            this.DateTimeFrom = null;
+            this.DateTimeTo = null;
+            this.IsAbsolute = isAbsolute;
+        }
+
+        /// <summary>
+        /// Set only through the constructor.
+        /// </summary>
+        [DataMember]
+        public bool IsAbsolute { get; private set; }
+
+        public TestSeriesList TestSeriesList
+        {
+            get
+            {
+                return _testSeriesList;
+            }
+            set
+            {
+                // Reassigning the same list does nothing, so the handler is not attached twice.
+                if (this._testSeriesList != value)
+                {
+                    this._testSeriesList = value;
+                    if (_testSeriesList != null)
+                    {
+                        // Get Notifications when TestSeriesList does somehting
+                        _testSeriesList.PropertyChanged += _testSeriesList_PropertyChanged;
+                        // Called once at once so any cached measured values are cleared for the
+                        // new series.
+                        _testSeriesList_PropertyChanged(_testSeriesList, null);
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Any series change clears the cached values, forcing the getters to read the series
+        /// again.
+        /// </summary>
+        void _testSeriesList_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+                this._dblMeasuredConc = null;
+                this._dblMeasuredSd = null;
+                this._iResultN = null;
+        }
+
+        public double CertifiedConc
+        {
+            get { return _dblCertConc; }
+            set { CheckPropertyChanged("CertifiedConc", ref this._dblCertConc, ref value); }
+        }
+
+        public double CertifiedConcSe
+        {
+            get { return _dblCertConcSe; }
+            // The notification name differs from the property name, so bindings to CertifiedConcSe
+            // are not notified by it.
+            set { CheckPropertyChanged("CertifiedConcDeviation", ref this._dblCertConcSe, ref value); }
+        }
+
+        /// <summary>
+        /// Measured concentration of CRM in sample (Avg of ResultN CRM determinations)
+        /// </summary>
+        public double ResultConc
+        {
+            get
+            {
+                // Returns the cached value, or fetches the series average and caches it.
+                double dblResult = (double)0;
+                try
+                {
+                    if (!_dblMeasuredConc.HasValue)
+                    {
+                        this._dblMeasuredConc = dblResult = (double)this._testSeriesList.Avg.Value;
+                    }
+                    else
+                    {
+                        dblResult = (double)this._dblMeasuredConc;
+                    }
+                }
+                catch (Exception)
+                {
+                    // A missing series or missing average both end here as an
+                    // ApplicationException.
+                    throw new ApplicationException("ResultConc can not be calculated from the given testseries. The testseries average cannot be calculated!");
+                }
+                return dblResult;
+            }
+            set
+            {
+                double? newVal = value as double?;
+                CheckPropertyChanged("ResultConc", ref this._dblMeasuredConc, ref newVal);
+            }
+        }
+
+        /// <summary>
+        /// Std. deviation of a number of measured concentrations
+        /// </summary>
+        public double ResultSd
+        {
+            get 
+            { 
+                // Same caching pattern as ResultConc, using the series standard deviation.
+                double dblResult = (double)0;
+                try
+                {
+                    if (!_dblMeasuredSd.HasValue)
+                    {
+                        this._dblMeasuredSd = dblResult = (double)this._testSeriesList.Sd.Value;
+                    }
+                    else
+                    {
+                        dblResult = (double)this._dblMeasuredSd;
+                    }
+                }
+                catch (Exception)
+                {
+                    throw new ApplicationException("ResultSd can not be calculated from the given testseries. The testseries Sd cannot be calculated!");
+                }
+                return dblResult;
+            }
+            set 
+            {
+                double? newVal = value as double?;
+                CheckPropertyChanged("ResultSd", ref this._dblMeasuredSd, ref newVal);
+            }
+        }
+
+        /// <summary>
+        /// Std. deviation of the measured concentrations in measured units, for an absolute CRM
+        /// </summary>
+        public double ResultAbsSd
+        {
+            get
+            {
+                // Same caching pattern as ResultSd, using the series standard deviation in measured
+                // units.
+                double dblResult = (double)0;
+                try
+                {
+                    if (!_dblMeasuredSd.HasValue)
+                    {
+                        this._dblMeasuredSd = dblResult = (double)this._testSeriesList.AbsSd.Value;
+                    }
+                    else
+                    {
+                        dblResult = (double)this._dblMeasuredSd;
+                    }
+                }
+                catch (Exception)
+                {
+                    throw new ApplicationException("ResultAbsSd can not be calculated from the given testseries. The testseries Sd cannot be calculated!");
+                }
+                return dblResult;
+            }
+            set
+            {
+                double? newVal = value as double?;
+                CheckPropertyChanged("ResultAbsSd", ref this._dblMeasuredSd, ref newVal);
+            }
+        }
+
+        /// <summary>
+        /// Number of measured concentrations
+        /// </summary>
+        public int ResultN
+        {
+            get
+            {
+                // Same caching pattern as ResultConc, using the series count.
+                int iResult = (int)0;
+                try
+                {
+                    if (!_iResultN.HasValue)
+                    {
+                        this._iResultN = iResult = (int)this._testSeriesList.Count.Value;
+                    }
+                    else
+                    {
+                        iResult = (int)this._iResultN.Value;
+                    }
+                }
+                catch (Exception)
+                {
+                    throw new ApplicationException("ResultN can not be calculated from the given testseries. The testseries count cannot be calculated!");
+                }
+                return iResult;
+            }
+            set
+            {
+                int? newVal = value as int?;
+                CheckPropertyChanged("ResultN", ref this._iResultN, ref newVal);
+            }
+        }
+        
+        public string AdditionalInformation
+        {
+            get { return _strAdditionalInformation; }
+            set { CheckPropertyChanged("AdditionalInformation", ref this._strAdditionalInformation, ref value); }
+        }
+
+        public string Unit
+        {
+            get { return _strUnit; }
+            set { CheckPropertyChanged("Unit", ref this._strUnit, ref value); }
+        }
+
+        public DateTime? DateTimeFrom
+        {
+            get { return _dtDateTimeFrom; }
+            set { CheckPropertyChanged("DateTimeFrom", ref this._dtDateTimeFrom, ref value); }
+           
+        }
+        public DateTime? DateTimeTo
+        {
+            get { return _dtDateTimeTo; }
+            set { CheckPropertyChanged("DateTimeTo", ref this._dtDateTimeTo, ref value); }
+           
+        }
+
+        public string Matrix
+        {
+            get { return _strMatrix; }
+            set { CheckPropertyChanged("Matrix", ref this._strMatrix, ref value); }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.ComponentModel;
+
+namespace SolmeRenCalculatorVersion2
+{
+    /// <summary>
+    /// Replicate sample data of a level: a TestSeriesList or TestSeriesListResults.
+    /// </summary>
+    public interface IReplicateSamples
+    {
+        event PropertyChangedEventHandler PropertyChanged;
+    }
+}
