@@ -431,7 +431,6 @@ namespace GarnoRa
             resources.ApplyResources(this.tabPage1, "tabPage1");
             this.tabPage1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(228)))), ((int)(((byte)(228)))), ((int)(((byte)(236)))));
             this.tabPage1.Controls.Add(this.tableLayoutPanel1);
-            this.tabPage1.ImageKey = global::GarnoRa.Resources.ReportResource.String1;
             this.tabPage1.Name = "tabPage1";
             this.tabPage1.ToolTipText = global::GarnoRa.Resources.ReportResource.String1;
             // 
@@ -440,7 +439,6 @@ namespace GarnoRa
             resources.ApplyResources(this.tabPage2, "tabPage2");
             this.tabPage2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(228)))), ((int)(((byte)(228)))), ((int)(((byte)(236)))));
             this.tabPage2.Controls.Add(this.tableLayoutPanel3);
-            this.tabPage2.ImageKey = global::GarnoRa.Resources.ReportResource.String1;
             this.tabPage2.Name = "tabPage2";
             this.tabPage2.ToolTipText = global::GarnoRa.Resources.ReportResource.String1;
             // 
