@@ -308,8 +308,9 @@ namespace GarnoRa
 					if (overrideTestSeriesDictionary)
 					{
 						// Dropping the worksheet link before copying the fields keeps the imported
-						// numbers as manually entered values.
-						cSampleMan.Calculator.TestSeriesDictionary = null;
+						// numbers as manually entered values. The calculator takes no null, so the
+						// link is dropped with an empty dictionary.
+						cSampleMan.Calculator.TestSeriesDictionary = new TestSeriesReplicateDictionary();
 					}
 
 					// Bind controls value to ControlSamples listTestSeriesResult

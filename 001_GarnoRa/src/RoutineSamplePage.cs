@@ -225,11 +225,11 @@ namespace GarnoRa
                 {
                     SampleManager rS = UncertaintySolver.RoutineSampleManager;
 
-                    // Passing true drops the worksheet link, so the numbers that stay are treated
-                    // as typed-in values.
+                    // Passing true drops the worksheet link (an empty dictionary, as the calculator
+                    // takes no null), so the numbers that stay are treated as typed-in values.
                     if (overrideTestSeriesDictionary)
                     {
-                        rS.Calculator.TestSeriesDictionary = null;
+                        rS.Calculator.TestSeriesDictionary = new TestSeriesReplicateDictionary();
                     }
 
                     // The standard deviation field feeds only one of AbsSdPooled or SdPooled,

@@ -179,8 +179,10 @@ namespace GarnoRa
                 // no replicate slot to write to.
                 if (!dgv[e.ColumnIndex, e.RowIndex].ReadOnly)
                 {
-                    String value = dgv[e.ColumnIndex, e.RowIndex].Value == null ?
-                        null : dgv[e.ColumnIndex, e.RowIndex].Value.ToString();
+                    // The edited value: Mono raises CellValidated before it stores the typed text
+                    // in Value.
+                    String value = dgv[e.ColumnIndex, e.RowIndex].EditedFormattedValue == null ?
+                        null : dgv[e.ColumnIndex, e.RowIndex].EditedFormattedValue.ToString();
                     TestSeriesReplicateDictionaryRow tsdr = _tsd.Row(e.RowIndex);
 
                     String oldValue = tsdr.Replicate(e.ColumnIndex).Text;
@@ -496,6 +498,9 @@ namespace GarnoRa
                     i++;
                 }
             }
+            // An empty row after the copied ones, as after a paste: the grid's last row is its
+            // new-row line, which would otherwise hide the last copied row.
+            _tsd.Row(i);
             _blnPasting = false;
             UpdateDatagrid(dataGridView2, _tsd);
         }

@@ -14,8 +14,8 @@ namespace GarnoRa.Components
 		/// <summary>
 		/// When a debugger is attached, the folder is resolved two levels above the startup folder,
 		/// which is the source tree layout for a build run from the IDE. Otherwise it has to sit
-		/// next to the executable. Both results end with a backslash, so callers can append a file
-		/// name directly.
+		/// in the application's base folder, next to the executable. Both results end with a
+		/// directory separator, so callers can append a file name directly.
 		/// </summary>
 		public static string GetImagePath()
 		{
@@ -27,7 +27,7 @@ namespace GarnoRa.Components
 			}
 			else
 			{
-				retVal = Path.Combine( Application.StartupPath, "StaticResources" ) + Path.DirectorySeparatorChar;
+				retVal = Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "StaticResources" ) + Path.DirectorySeparatorChar;
 			}
 
 			return retVal;
