@@ -15,7 +15,7 @@ namespace GarnoRa
 
         public WelcomePage()
         {
-            this.Size = new Size(800, 560);
+            this.Size = new Size(1000, 700);
 
             var title = new LabelTitle { Text = Resource.Title, Location = new Point(40, 40) };
             var btnNew = new ButtonStyled { Text = "New calculation", Size = new Size(220, 40), Location = new Point(40, 110) };
