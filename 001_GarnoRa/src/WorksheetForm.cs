@@ -458,11 +458,12 @@ namespace GarnoRa
             foreach (ITestSeries ts in arrayTestSeries)
             {
                 TestSeriesReplicateDictionaryRow tsdr = new TestSeriesReplicateDictionaryRow();
-                tsdr.SetValues(ts);
+                tsdr.Replicate(0).Text = ts.Avg.ToString();
 
                 tsd.Add(i, tsdr);
                 i++;
             }
+            PopulateFromTestSeriesDictionary(tsd);
         }
 
         private void limsWindow_TestsSelectedFromLims(TestSeries[] arrayTestSeries)
@@ -496,6 +497,8 @@ namespace GarnoRa
                     i++;
                 }
             }
+            // An empty row after the filled ones, as a paste leaves, stands for the grid's new row.
+            _tsd.Row(i);
             _blnPasting = false;
             UpdateDatagrid(dataGridView2, _tsd);
         }
@@ -518,6 +521,7 @@ namespace GarnoRa
                 }
                 i++;
             }
+            _tsd.Row(i);
             _blnPasting = false;
             UpdateDatagrid(dataGridView2, _tsd);
         }
