@@ -299,26 +299,34 @@ namespace GarnoRa
 
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                // Both buttons stay disabled while the import and save run, then are enabled again
-                // whether or not the step failed.
-                btnRemove.Enabled = false;
-                btnAdd.Enabled = false;
-
-                try
-                {
-                    // Imported items are appended to the in-memory list before saving. If parsing
-                    // fails partway, items already added stay in the list but are not saved.
-                    AddToListInterlaboratoryComparisonArrayFromFile(ofd.FileName);
-                    SaveToDbFile(_lstComparisons.ToArray());
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(MessageResource.OpenFileError + " " + ex.Message, MessageResource.HeadingError);
-                }
-
-                btnRemove.Enabled = true;
-                btnAdd.Enabled = true; 
+                AddFromFile(ofd.FileName);
             }
+        }
+
+        /// <summary>
+        /// Add's work on the file the dialog gave.
+        /// </summary>
+        internal void AddFromFile(String filePath)
+        {
+            // Both buttons stay disabled while the import and save run, then are enabled again
+            // whether or not the step failed.
+            btnRemove.Enabled = false;
+            btnAdd.Enabled = false;
+
+            try
+            {
+                // Imported items are appended to the in-memory list before saving. If parsing
+                // fails partway, items already added stay in the list but are not saved.
+                AddToListInterlaboratoryComparisonArrayFromFile(filePath);
+                SaveToDbFile(_lstComparisons.ToArray());
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(MessageResource.OpenFileError + " " + ex.Message, MessageResource.HeadingError);
+            }
+
+            btnRemove.Enabled = true;
+            btnAdd.Enabled = true; 
         }
 
         private void btnRemove_Click(object sender, EventArgs e)
