@@ -651,7 +651,7 @@ namespace GarnoRa.Components
                                 tslNew.ReplicateCount = tslOld.ParallellCount;
                                 tslNew.RowCount = tslOld.Count;
                                 tslNew.Sd = tslOld.Sd;
-                                tslNew.SdFromAvgRange = tslOld.SdFromAvgRange;
+                                tslNew.SdPooled = tslOld.SdFromAvgRange;
                                 tslNew.Unit = tslOld.Unit;
                             }
                         }
