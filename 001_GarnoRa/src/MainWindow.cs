@@ -417,28 +417,33 @@ namespace GarnoRa
 
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                try
-                {
-                    var calculator = new DataContractSerializer(typeof(SolmeRenCalculatorVersion1.Method));
-                    var fs = new FileStream(ofd.FileName, FileMode.Open);
-                    var mukit1 = (SolmeRenCalculatorVersion1.Method)calculator.ReadObject(fs);
-                    fs.Close();
+                ImportMUkit1File(ofd.FileName);
+            }
+        }
 
-                    // Version 1 files pass through the version 2 model, since only a 2-to-3
-                    // conversion is used for the final form.
-                    var mukit2 = Components.Misc.ConvertToMUkit2Method(mukit1);
-                    var mukit3 = Components.Misc.ConvertToMUkit3Method(mukit2);
+        internal void ImportMUkit1File(string fileName)
+        {
+            try
+            {
+                var calculator = new DataContractSerializer(typeof(SolmeRenCalculatorVersion1.Method));
+                var fs = new FileStream(fileName, FileMode.Open);
+                var mukit1 = (SolmeRenCalculatorVersion1.Method)calculator.ReadObject(fs);
+                fs.Close();
 
-                    // An imported calculation has no file yet, so the first save asks for a new
-                    // name instead of overwriting the old-format file.
-                    _strCurrentlyOpenedFile = "";
-                    Open(mukit3);
-                    _blnMethodHasChanged = false;
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(MessageResource.OpenFileError + " " + ex.Message, MessageResource.HeadingError);
-                }
+                // Version 1 files pass through the version 2 model, since only a 2-to-3
+                // conversion is used for the final form.
+                var mukit2 = Components.Misc.ConvertToMUkit2Method(mukit1);
+                var mukit3 = Components.Misc.ConvertToMUkit3Method(mukit2);
+
+                // An imported calculation has no file yet, so the first save asks for a new
+                // name instead of overwriting the old-format file.
+                _strCurrentlyOpenedFile = "";
+                Open(mukit3);
+                _blnMethodHasChanged = false;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(MessageResource.OpenFileError + " " + ex.Message, MessageResource.HeadingError);
             }
         }
 
@@ -450,24 +455,29 @@ namespace GarnoRa
 
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                try
-                {
-                    var calculator = new DataContractSerializer(typeof(SolmeRenCalculatorVersion2.Method));
-                    var fs = new FileStream(ofd.FileName, FileMode.Open);
-                    var mukit2 = (SolmeRenCalculatorVersion2.Method)calculator.ReadObject(fs);
-                    fs.Close();
+                ImportMUkit2File(ofd.FileName);
+            }
+        }
 
-                    // Conversion happens straight away; the version 2 file is never written back.
-                    var mukit3 = Components.Misc.ConvertToMUkit3Method(mukit2);
+        internal void ImportMUkit2File(string fileName)
+        {
+            try
+            {
+                var calculator = new DataContractSerializer(typeof(SolmeRenCalculatorVersion2.Method));
+                var fs = new FileStream(fileName, FileMode.Open);
+                var mukit2 = (SolmeRenCalculatorVersion2.Method)calculator.ReadObject(fs);
+                fs.Close();
 
-                    _strCurrentlyOpenedFile = "";
-                    Open(mukit3);
-                    _blnMethodHasChanged = false;
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(MessageResource.OpenFileError + " " + ex.Message, MessageResource.HeadingError);
-                }
+                // Conversion happens straight away; the version 2 file is never written back.
+                var mukit3 = Components.Misc.ConvertToMUkit3Method(mukit2);
+
+                _strCurrentlyOpenedFile = "";
+                Open(mukit3);
+                _blnMethodHasChanged = false;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(MessageResource.OpenFileError + " " + ex.Message, MessageResource.HeadingError);
             }
         }
 
