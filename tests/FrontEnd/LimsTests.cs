@@ -198,7 +198,7 @@ namespace Tests.FrontEnd
             var routine = OpenWorksheet(false);
             Import(routine, "Cd", limsWindow =>
             {
-                // Cd from 2021: six series, one of them (Cd-2021-5) with three replicates.
+                // Cd from 2021: six series; Cd-2021-5, of three replicates, is hidden by the default count 2.
                 Assert.Equal(new[] { "Cd-2021-4", "Cd-2021-6", "Cd-2023-7", "Cd-2023-8", "Cd-2023-9" }, SeriesShown(limsWindow));
                 Find<CheckBox>(limsWindow, "cbFilterByDate").Checked = true;
                 Find<DateTimePicker>(limsWindow, "dtpFrom").Value = new DateTime(2021, 1, 1);
