@@ -201,25 +201,28 @@ namespace GarnoRa
             table.Controls.Add(field, 1, table.RowCount - 1);
         }
 
-        private static TextBox NewTextBox(bool password)
+        private static TextBox NewTextBox(string name, bool password)
         {
             TextBox textBox = new TextBox();
+            textBox.Name = name;
             textBox.UseSystemPasswordChar = password;
             return textBox;
         }
 
-        private static TextBox NewSqlTextBox()
+        private static TextBox NewSqlTextBox(string name)
         {
             TextBox textBox = new TextBox();
+            textBox.Name = name;
             textBox.Multiline = true;
             textBox.ScrollBars = ScrollBars.Vertical;
             textBox.Height = 60;
             return textBox;
         }
 
-        private static NumericUpDown NewNumber(int min, int max)
+        private static NumericUpDown NewNumber(string name, int min, int max)
         {
             NumericUpDown num = new NumericUpDown();
+            num.Name = name;
             num.Minimum = min;
             num.Maximum = max;
             return num;
@@ -228,16 +231,17 @@ namespace GarnoRa
         private void InitializeComponent()
         {
             this.tabControl1 = new TabControl();
+            this.tabControl1.Name = "tabControl1";
             TabPage tabGeneral = new TabPage("General");
             TabPage tabUnits = new TabPage("Units");
             TabPage tabLims = new TabPage("LIMS");
 
-            this.txtCompanyName = NewTextBox(false);
-            this.numDecimalPlaces = NewNumber(0, 15);
-            this.numExpUncDecimalPlaces = NewNumber(0, 15);
-            this.numConcMaxDecimalPlaces = NewNumber(0, 15);
-            this.chkExpUncAlwaysUp = new CheckBox() { AutoSize = true };
-            this.drpLanguage = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList };
+            this.txtCompanyName = NewTextBox("txtCompanyName", false);
+            this.numDecimalPlaces = NewNumber("numDecimalPlaces", 0, 15);
+            this.numExpUncDecimalPlaces = NewNumber("numExpUncDecimalPlaces", 0, 15);
+            this.numConcMaxDecimalPlaces = NewNumber("numConcMaxDecimalPlaces", 0, 15);
+            this.chkExpUncAlwaysUp = new CheckBox() { Name = "chkExpUncAlwaysUp", AutoSize = true };
+            this.drpLanguage = new ComboBox() { Name = "drpLanguage", DropDownStyle = ComboBoxStyle.DropDownList };
             this.drpLanguage.Items.Add(new ListItem<string>("English", "en"));
             this.drpLanguage.Items.Add(new ListItem<string>("Suomi", "fi"));
 
@@ -251,6 +255,7 @@ namespace GarnoRa
 
             // Units: one a line.
             this.txtUnits = new TextBox();
+            this.txtUnits.Name = "txtUnits";
             this.txtUnits.Multiline = true;
             this.txtUnits.ScrollBars = ScrollBars.Vertical;
             this.txtUnits.Dock = DockStyle.Fill;
@@ -259,21 +264,21 @@ namespace GarnoRa
             tabUnits.Controls.Add(this.txtUnits);
             tabUnits.Controls.Add(lblUnits);
 
-            this.drpLimsMethod = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList };
+            this.drpLimsMethod = new ComboBox() { Name = "drpLimsMethod", DropDownStyle = ComboBoxStyle.DropDownList };
             this.drpLimsMethod.Items.AddRange(new object[] { "ODBC", "Web service" });
-            this.txtOdbcDsn = NewTextBox(false);
-            this.txtOdbcUsername = NewTextBox(false);
-            this.txtOdbcPassword = NewTextBox(true);
-            this.txtSqlAnalysis = NewSqlTextBox();
-            this.txtSqlTests = NewSqlTextBox();
-            this.txtSqlAnalysisControl = NewSqlTextBox();
-            this.txtSqlTestsControl = NewSqlTextBox();
-            this.txtWsUrl = NewTextBox(false);
-            this.txtWsUsername = NewTextBox(false);
-            this.txtWsPassword = NewTextBox(true);
-            this.chkWsAllowUncertifiedCertificate = new CheckBox() { AutoSize = true };
-            this.numLimsMaxCount = NewNumber(0, int.MaxValue);
-            this.numLimsStartYear = NewNumber(0, 9999);
+            this.txtOdbcDsn = NewTextBox("txtOdbcDsn", false);
+            this.txtOdbcUsername = NewTextBox("txtOdbcUsername", false);
+            this.txtOdbcPassword = NewTextBox("txtOdbcPassword", true);
+            this.txtSqlAnalysis = NewSqlTextBox("txtSqlAnalysis");
+            this.txtSqlTests = NewSqlTextBox("txtSqlTests");
+            this.txtSqlAnalysisControl = NewSqlTextBox("txtSqlAnalysisControl");
+            this.txtSqlTestsControl = NewSqlTextBox("txtSqlTestsControl");
+            this.txtWsUrl = NewTextBox("txtWsUrl", false);
+            this.txtWsUsername = NewTextBox("txtWsUsername", false);
+            this.txtWsPassword = NewTextBox("txtWsPassword", true);
+            this.chkWsAllowUncertifiedCertificate = new CheckBox() { Name = "chkWsAllowUncertifiedCertificate", AutoSize = true };
+            this.numLimsMaxCount = NewNumber("numLimsMaxCount", 0, int.MaxValue);
+            this.numLimsStartYear = NewNumber("numLimsStartYear", 0, 9999);
 
             TableLayoutPanel tableLims = NewTable(tabLims);
             AddRow(tableLims, "Connection", drpLimsMethod);
