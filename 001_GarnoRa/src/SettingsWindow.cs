@@ -192,9 +192,12 @@ namespace GarnoRa
             label.AutoSize = true;
             label.Anchor = AnchorStyles.Left;
             label.Margin = new Padding(3, 6, 3, 6);
-            field.Anchor = field is TextBox && ((TextBox)field).Multiline ?
-                AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top :
-                AnchorStyles.Left | AnchorStyles.Right;
+            // Text fields take the width of the window; numbers, lists and check boxes keep
+            // their own.
+            if (field is TextBox)
+                field.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            else
+                field.Anchor = AnchorStyles.Left;
             table.RowCount++;
             table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             table.Controls.Add(label, 0, table.RowCount - 1);
@@ -223,6 +226,7 @@ namespace GarnoRa
         {
             NumericUpDown num = new NumericUpDown();
             num.Name = name;
+            num.Width = 100;
             num.Minimum = min;
             num.Maximum = max;
             return num;
@@ -241,7 +245,7 @@ namespace GarnoRa
             this.numExpUncDecimalPlaces = NewNumber("numExpUncDecimalPlaces", 0, 15);
             this.numConcMaxDecimalPlaces = NewNumber("numConcMaxDecimalPlaces", 0, 15);
             this.chkExpUncAlwaysUp = new CheckBox() { Name = "chkExpUncAlwaysUp", AutoSize = true };
-            this.drpLanguage = new ComboBox() { Name = "drpLanguage", DropDownStyle = ComboBoxStyle.DropDownList };
+            this.drpLanguage = new ComboBox() { Name = "drpLanguage", Width = 200, DropDownStyle = ComboBoxStyle.DropDownList };
             this.drpLanguage.Items.Add(new ListItem<string>("English", "en"));
             this.drpLanguage.Items.Add(new ListItem<string>("Suomi", "fi"));
 
@@ -264,7 +268,7 @@ namespace GarnoRa
             tabUnits.Controls.Add(this.txtUnits);
             tabUnits.Controls.Add(lblUnits);
 
-            this.drpLimsMethod = new ComboBox() { Name = "drpLimsMethod", DropDownStyle = ComboBoxStyle.DropDownList };
+            this.drpLimsMethod = new ComboBox() { Name = "drpLimsMethod", Width = 200, DropDownStyle = ComboBoxStyle.DropDownList };
             this.drpLimsMethod.Items.AddRange(new object[] { "ODBC", "Web service" });
             this.txtOdbcDsn = NewTextBox("txtOdbcDsn", false);
             this.txtOdbcUsername = NewTextBox("txtOdbcUsername", false);
@@ -316,7 +320,7 @@ namespace GarnoRa
             this.SuspendLayout();
             this.AcceptButton = this.btnOk;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(620, 560);
+            this.ClientSize = new System.Drawing.Size(640, 680);
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(flowButtons);
             this.MaximizeBox = false;

@@ -1,0 +1,165 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using GarnoRa;
+using SolmeRenCalculator;
+using Xunit;
+
+namespace Tests.FrontEnd
+{
+    /// <summary>
+    /// A concentration level through ConcentrationLevelWindow, its Wizard and the real pages,
+    /// clicked through as a user would.
+    /// </summary>
+    public class ConcentrationLevelWindowTests
+    {
+        readonly Method _method = new Method { Unit = "mg/l" };
+        UncertaintySolverBase _result;
+        bool _exited;
+
+        internal static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).First();
+        }
+
+        static WizardPage Shown(Form w)
+        {
+            return w.Controls.OfType<WizardPage>().Single(p => p.Visible);
+        }
+
+        static void Click(Form w, string button)
+        {
+            Find<Button>(Shown(w), button).PerformClick();
+        }
+
+        static void Type(Form w, string field, string text)
+        {
+            Find<InputField>(Shown(w), field).TextValue = text;
+        }
+
+        static void Choose<T>(Form w, string comboBox, T value)
+        {
+            var cb = Find<ComboBox>(Shown(w), comboBox);
+            cb.SelectedItem = cb.Items.Cast<ListItem<T>>().First(li => li.BindedObject.Equals(value));
+        }
+
+        ConcentrationLevelWindow Open(UncertaintySolverBase uS)
+        {
+            _exited = false;
+            uS.Method = _method;
+            var w = new ConcentrationLevelWindow(_method, uS);
+            w.ExitConcentrationWindow += r => { _exited = true; _result = r; };
+            w.Show();
+            return w;
+        }
+
+        /// <summary>
+        /// Main parameters, control samples with s = 3 %, and one CRM: certified 10 with
+        /// u(Cref) 6 %, measured 10.3 (bias 3 %) with s 4 % from n = 4.
+        /// </summary>
+        ConcentrationLevelWindow EnterControlSamplesAndCrm(UncertaintySolverBase uS)
+        {
+            var w = Open(uS);
+            Choose(w, "drpReprod", ReproducibilityTypes.ControlSamples);
+            Choose(w, "drpMethodAndLab", BiasTypes.Crm);
+            Click(w, "btnNext");
+            Assert.IsType<ControlSamplePage>(Shown(w));
+            Type(w, "inpCSSd", "3");
+            Click(w, "btnNext");
+            Assert.IsType<CrmPage>(Shown(w));
+            Type(w, "inpCertConc", "10");
+            Type(w, "inpCertConcSd", "6");
+            Type(w, "inpMeasuredConc", "10.3");
+            Type(w, "inpMeasuredConcSd", "4");
+            Type(w, "inpFieldMeasuredConcN", "4");
+            Click(w, "btnAdd");
+            return w;
+        }
+
+        [Fact]
+        public void FinishHandsBackTheComputedLevel()
+        {
+            var uS = new UncertaintySolver();
+            var w = EnterControlSamplesAndCrm(uS);
+            Click(w, "btnNext");
+            Assert.IsType<SummaryPage>(Shown(w));
+            Assert.Contains("3.00", Find<GarnoRa.Components.TorbenexWebBrowser>(Shown(w), "torbenexWebBrowser1").DocumentText);
+            Click(w, "btnSaveCL");
+
+            Assert.Same(uS, _result);
+            Assert.True(uS.IsReady);
+            Assert.Equal("mg/l", uS.Unit);
+            Assert.Equal(3, uS.StdReproducibility, 6);
+            // sqrt(bias² + (s/√n)² + u(Cref)²) = sqrt(3² + 2² + 6²) = 7
+            Assert.Equal(7, uS.StdBias, 6);
+            Assert.Equal(2 * Math.Sqrt(3 * 3 + 7 * 7), uS.ExpandedUncertainty, 6);
+            Assert.False(w.Visible);
+        }
+
+        [Fact]
+        public void SaveUnfinishedHandsBackALevelThatIsNotReady()
+        {
+            var uS = new UncertaintySolver();
+            var w = Open(uS);
+            Choose(w, "drpReprod", ReproducibilityTypes.ControlSamples);
+            Choose(w, "drpMethodAndLab", BiasTypes.Crm);
+            Click(w, "btnNext");
+            Type(w, "inpCSSd", "3");
+            Click(w, "btnSaveCL");
+
+            Assert.Same(uS, _result);
+            Assert.False(uS.IsReady);
+            Assert.Equal(3, uS.ControlSampleManager.Sd);
+        }
+
+        [Fact]
+        public void CancelHandsBackNull()
+        {
+            var w = Open(new UncertaintySolver());
+            Click(w, "btnCancelCL");
+            Assert.True(_exited);
+            Assert.Null(_result);
+            Assert.False(w.Visible);
+        }
+
+        [Fact]
+        public void EditWorksOnACopyThatReplacesTheLevelOnlyWhenSaved()
+        {
+            var level = new UncertaintySolver();
+            EnterControlSamplesAndCrm(level).Close();
+            _method.ConcentrationLevels.Add(level);
+
+            var w = Open(level);
+            Type(w, "inpLow", "1");
+            Click(w, "btnCancelCL");
+            Assert.Null(_result);
+            Assert.Null(level.LimitLow);
+
+            w = Open(level);
+            Type(w, "inpLow", "1");
+            Click(w, "btnSaveCL");
+            Assert.NotSame(level, _result);
+            Assert.Equal(1, _result.LimitLow);
+            Assert.True(_result.IsReady);
+            Assert.Equal(7, _result.StdBias, 6);
+        }
+
+        [Fact]
+        public void StepsFollowTheChosenTypes()
+        {
+            var uS = new UncertaintySolver();
+            var w = Open(uS);
+            Choose(w, "drpReprod", ReproducibilityTypes.ControlSamplesAndReplicateSamples);
+            Choose(w, "drpMethodAndLab", BiasTypes.InterLabComparison);
+            Assert.Equal(new[] { typeof(MainParametersPage), typeof(ControlSamplePage), typeof(RoutineSamplePage), typeof(InterlabCompPage), typeof(SummaryPage) },
+                Shown(w).Wizard.Pages.Select(p => p.GetType()));
+
+            Choose(w, "drpReprod", ReproducibilityTypes.ControlSamples);
+            Choose(w, "drpMethodAndLab", BiasTypes.RecoveryTest);
+            Assert.Equal(new[] { typeof(MainParametersPage), typeof(ControlSamplePage), typeof(RecoveryPage), typeof(SummaryPage) },
+                Shown(w).Wizard.Pages.Select(p => p.GetType()));
+            Assert.IsType<RecoveryTestSeries>(uS.BiasContributor);
+            w.Close();
+        }
+    }
+}
