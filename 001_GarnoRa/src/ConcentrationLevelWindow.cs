@@ -66,7 +66,8 @@ namespace GarnoRa
                     Controls.Remove(c);
             }
 
-            if (!Controls.Contains(page))
+            bool blnNew = !Controls.Contains(page);
+            if (blnNew)
             {
                 page.Dock = DockStyle.Fill;
                 Controls.Add(page);
@@ -79,6 +80,18 @@ namespace GarnoRa
                     c.Visible = false;
             }
             ResumeLayout(true);
+            // On Mono a page added while the window is shown is laid out at its top level only,
+            // leaving the contents of its panels on top of each other; the panels are laid out
+            // here once, as the window's first showing does for the first page.
+            if (blnNew)
+                LayOut(page);
+        }
+
+        private static void LayOut(Control c)
+        {
+            foreach (Control child in c.Controls)
+                LayOut(child);
+            c.PerformLayout();
         }
 
         private void wizard_Exited(UncertaintySolverBase uncertaintySolver)
