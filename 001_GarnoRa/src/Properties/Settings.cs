@@ -15,6 +15,19 @@ namespace GarnoRa.Properties
         }
 
         /// <summary>
+        /// Mono saves a setting that was not changed as an empty value, which reads back as an
+        /// empty string; setting every value again makes Save write them all as they are.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
+        /// <summary>
         /// UI culture name, applied at start and by the settings window.
         /// </summary>
         [UserScopedSetting]
