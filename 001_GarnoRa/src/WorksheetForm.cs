@@ -179,10 +179,8 @@ namespace GarnoRa
                 // no replicate slot to write to.
                 if (!dgv[e.ColumnIndex, e.RowIndex].ReadOnly)
                 {
-                    // The edited value: Mono raises CellValidated before it stores the typed text
-                    // in Value.
-                    String value = dgv[e.ColumnIndex, e.RowIndex].EditedFormattedValue == null ?
-                        null : dgv[e.ColumnIndex, e.RowIndex].EditedFormattedValue.ToString();
+                    String value = dgv[e.ColumnIndex, e.RowIndex].Value == null ?
+                        null : dgv[e.ColumnIndex, e.RowIndex].Value.ToString();
                     TestSeriesReplicateDictionaryRow tsdr = _tsd.Row(e.RowIndex);
 
                     String oldValue = tsdr.Replicate(e.ColumnIndex).Text;
@@ -460,11 +458,12 @@ namespace GarnoRa
             foreach (ITestSeries ts in arrayTestSeries)
             {
                 TestSeriesReplicateDictionaryRow tsdr = new TestSeriesReplicateDictionaryRow();
-                tsdr.SetValues(ts);
+                tsdr.Replicate(0).Text = ts.Avg.ToString();
 
                 tsd.Add(i, tsdr);
                 i++;
             }
+            PopulateFromTestSeriesDictionary(tsd);
         }
 
         private void limsWindow_TestsSelectedFromLims(TestSeries[] arrayTestSeries)
@@ -498,8 +497,7 @@ namespace GarnoRa
                     i++;
                 }
             }
-            // An empty row after the copied ones, as after a paste: the grid's last row is its
-            // new-row line, which would otherwise hide the last copied row.
+            // An empty row after the filled ones, as a paste leaves, stands for the grid's new row.
             _tsd.Row(i);
             _blnPasting = false;
             UpdateDatagrid(dataGridView2, _tsd);
@@ -523,6 +521,7 @@ namespace GarnoRa
                 }
                 i++;
             }
+            _tsd.Row(i);
             _blnPasting = false;
             UpdateDatagrid(dataGridView2, _tsd);
         }
