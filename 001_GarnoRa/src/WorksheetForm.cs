@@ -179,8 +179,10 @@ namespace GarnoRa
                 // no replicate slot to write to.
                 if (!dgv[e.ColumnIndex, e.RowIndex].ReadOnly)
                 {
-                    String value = dgv[e.ColumnIndex, e.RowIndex].Value == null ?
-                        null : dgv[e.ColumnIndex, e.RowIndex].Value.ToString();
+                    // The edited value: Mono raises CellValidated before it stores the typed text
+                    // in Value.
+                    String value = dgv[e.ColumnIndex, e.RowIndex].EditedFormattedValue == null ?
+                        null : dgv[e.ColumnIndex, e.RowIndex].EditedFormattedValue.ToString();
                     TestSeriesReplicateDictionaryRow tsdr = _tsd.Row(e.RowIndex);
 
                     String oldValue = tsdr.Replicate(e.ColumnIndex).Text;
