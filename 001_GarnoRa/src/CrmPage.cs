@@ -476,6 +476,8 @@ namespace GarnoRa
         private void btnDeleteWorksheet_Click(object sender, EventArgs e)
         {
             UnSetBindedMode();
+            // The worksheet goes too, so Add takes the typed values and the worksheet opens empty.
+            _tsd = null;
         }
 
 

@@ -23,6 +23,7 @@ namespace GarnoRa
         private UncertaintySolverBase _uncertaintySolver;
 
         private TestSeriesReplicateDictionary _tsd;
+        private TestSeriesReplicateDictionary _tsdAtOpen;
         private SampleCalculator _sampleCalculator;
 
 
@@ -95,6 +96,8 @@ namespace GarnoRa
             _sampleCalculator = sampleCalculator;
 
             _tsd = _sampleCalculator.TestSeriesDictionary;
+            // The grid edits the calculator's own rows; a copy of them lets Cancel put them back.
+            _tsdAtOpen = ObjectCopier.Clone(_tsd);
             // With no stored replicates the spinner starts at 2.
             int max = _tsd.ReplicatesMax;
 
@@ -726,6 +729,11 @@ namespace GarnoRa
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            _tsd.Rows.Clear();
+            foreach (KeyValuePair<int, TestSeriesReplicateDictionaryRow> row in _tsdAtOpen.Rows)
+            {
+                _tsd.Rows.Add(row);
+            }
             // The form is closed before CancelClicked is raised, so handlers see it already
             // closed.
             Close();

@@ -129,6 +129,8 @@ namespace Tests.FrontEnd
             Assert.Equal(0.5, Get<InputField>(page, "inpCSSd").DoubleValue);
             Assert.True(Get<InputField>(page, "inpCSSd").Enabled);
             Assert.Equal(0.5, uS.ControlSampleManager.AbsSd);
+            // The mean was left empty, so the level would take it from the worksheet's rows.
+            Assert.Null(uS.ControlSampleManager.Avg);
         }
 
         [Theory]
@@ -226,6 +228,29 @@ namespace Tests.FrontEnd
             Assert.Equal(sd, (routine ? manager.SdPooled : manager.Sd).Value, 5);
             Assert.Empty(manager.Calculator.ValidRows());
             OnWorksheet(page, routine ? "btnBringReplicates" : "btnOpenWorkSheet", sheet =>
+                Assert.Empty(Get<TestSeriesReplicateDictionary>(sheet, "_tsd").ValidRows));
+        }
+
+        [Fact]
+        public void CrmPageDeletedWorksheetLeavesTheTypedValuesToTheCrm()
+        {
+            var uS = Level(false);
+            var page = Show(new CrmPage(uS, new Wizard(uS)));
+            OnWorksheet(page, "btnBring", sheet =>
+            {
+                Type(sheet, "49", "51", "50");
+                Click(sheet, "btnOk");
+            });
+            Click(page, "btnDeleteWorksheet");
+            var sd = Get<InputField>(page, "inpMeasuredConcSd");
+            Assert.True(sd.Enabled);
+            Assert.Equal(2, sd.DoubleValue.Value, 9);
+            sd.DoubleValue = 3;
+            Get<InputField>(page, "inpCertConc").DoubleValue = 51;
+            Get<InputField>(page, "inpCertConcSd").DoubleValue = 1;
+            Click(page, "btnAdd");
+            Assert.Equal(3, ((CrmSeries)uS.BiasContributor)[0].ResultSd);
+            OnWorksheet(page, "btnBring", sheet =>
                 Assert.Empty(Get<TestSeriesReplicateDictionary>(sheet, "_tsd").ValidRows));
         }
 
