@@ -95,6 +95,33 @@ namespace Tests.FrontEnd
         }
 
         [Fact]
+        public void ALanguageChosenInTheSettingsWindowRebuildsTheMethodPage()
+        {
+            var language = Settings.Default.Language;
+            try
+            {
+                _window.Show();
+                Find<Button>(Find<WelcomePage>(_window)).PerformClick();
+                var page = Find<MethodPage>(_window);
+                Dialogs.Answer(DialogResult.OK, form =>
+                {
+                    var drpLanguage = Find<ComboBox>(form, "drpLanguage");
+                    drpLanguage.SelectedIndex = 1 - drpLanguage.SelectedIndex;
+                    Find<Button>(form, "btnOk").PerformClick();
+                });
+                Menu("aboutToolStripMenuItem").PerformClick();
+                Assert.NotEqual(language, Settings.Default.Language);
+                Assert.NotSame(page, Find<MethodPage>(_window));
+                Assert.Same(page.Method, Find<MethodPage>(_window).Method);
+            }
+            finally
+            {
+                Settings.Default.Language = language;
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(language);
+            }
+        }
+
+        [Fact]
         public void TheAboutBoxOpensFromTheHelpMenu()
         {
             string title = null;
