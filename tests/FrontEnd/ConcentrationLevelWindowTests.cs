@@ -22,22 +22,22 @@ namespace Tests.FrontEnd
             return (T)root.Controls.Find(name, true).First();
         }
 
-        static WizardPage Shown(Form w)
+        internal static WizardPage Shown(Form w)
         {
             return w.Controls.OfType<WizardPage>().Single(p => p.Visible);
         }
 
-        static void Click(Form w, string button)
+        internal static void Click(Form w, string button)
         {
             Find<Button>(Shown(w), button).PerformClick();
         }
 
-        static void Type(Form w, string field, string text)
+        internal static void Type(Form w, string field, string text)
         {
             Find<InputField>(Shown(w), field).TextValue = text;
         }
 
-        static void Choose<T>(Form w, string comboBox, T value)
+        internal static void Choose<T>(Form w, string comboBox, T value)
         {
             var cb = Find<ComboBox>(Shown(w), comboBox);
             cb.SelectedItem = cb.Items.Cast<ListItem<T>>().First(li => li.BindedObject.Equals(value));
