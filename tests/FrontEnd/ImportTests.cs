@@ -14,7 +14,7 @@ namespace Tests.FrontEnd
     /// <summary>
     /// File > Import version-1 / version-2 file, behind the file dialog, with the fixtures of
     /// tests/Imports (written by DataContractSerializer from Version1 and Version2 objects; both
-    /// method files hold the same three relative levels, the version-2 one also an absolute level).
+    /// method files hold the same three relative levels, the version-2 one also an absolute level with replicate summary results).
     /// </summary>
     public class ImportTests
     {
@@ -79,6 +79,8 @@ namespace Tests.FrontEnd
                 {
                     Assert.IsType<UncertaintySolverAbsolute>(levels[3]);
                     Assert.Equal(0.02, levels[3].ControlSampleManager.AbsSd);
+                    // absolute replicate summary results: u(Rw) = sqrt(0.02² + 0.015²) = 0.025
+                    Assert.Equal(0.025, levels[3].StdReproducibility, 10);
                     Assert.True(Assert.Single((CrmSeries)levels[3].BiasContributor).IsAbsolute);
                 }
             }

@@ -640,7 +640,7 @@ namespace GarnoRa.Components
                                 SolmeRenCalculatorVersion2.TestSeriesListResults tslOld = (SolmeRenCalculatorVersion2.TestSeriesListResults)ucOld.ReplicateSamples;
                                 SolmeRenCalculator.SampleManager tslNew = ucNew.RoutineSampleManager;
 
-                                tslNew.AbsSd = tslOld.AbsSd;
+                                tslNew.AbsSdPooled = tslOld.AbsSd;
                                 tslNew.AddInfo = tslOld.AddInfo;
                                 tslNew.Avg = tslOld.Avg;
                                 tslNew.AvgMax = tslOld.Max;
