@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Threading;
@@ -47,23 +46,13 @@ namespace GarnoRa.ReportHtml
                     Properties.Settings.Default.ExpUncDecimalPlaces,
                     Properties.Settings.Default.ExpUncAlwaysUp,
                     Properties.Settings.Default.ConcMaxDecimalPlaces,
-                    GetImagePath(),
+                    Components.Misc.GetImagePath(),
                     Properties.Settings.Default.CompanyName
                     );
                 report.IsShortVersion = false;
                 sb.Append(report.RenderHtml());
             }
             return sb.ToString();
-        }
-
-        private string GetImagePath()
-        {
-            // As on the summary page: under a debugger the program runs two levels below the
-            // folder that holds StaticResources; otherwise the folder sits beside the executable.
-            string folder = Debugger.IsAttached ?
-                Path.Combine(Application.StartupPath, "..", "..", "StaticResources") :
-                Path.Combine(Application.StartupPath, "StaticResources");
-            return Path.GetFullPath(folder) + Path.DirectorySeparatorChar;
         }
 
         private void btnSave_Click(object sender, EventArgs e)
