@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Globalization;
@@ -96,6 +97,10 @@ namespace GarnoRa
             _sampleCalculator = sampleCalculator;
 
             _tsd = _sampleCalculator.TestSeriesDictionary;
+            // Stored rows that end with a filled row get an empty row after them, as the Populate
+            // methods leave, so the last filled row does not land in the grid's new-entry row.
+            if (_tsd.Rows.Count > 0 && _tsd.Row(_tsd.Rows.Count - 1).Replicates.Values.Any(r => !r.IsEmpty))
+                _tsd.Row(_tsd.Rows.Count);
             // The grid edits the calculator's own rows; a copy of them lets Cancel put them back.
             _tsdAtOpen = ObjectCopier.Clone(_tsd);
             // With no stored replicates the spinner starts at 2.

@@ -105,6 +105,13 @@ namespace Tests.FrontEnd
             Assert.Equal(3, Get<InputField>(page, "inpCSN").IntegerValue);
             Assert.False(sd.Enabled);
             Assert.Equal(16.66667, uS.ControlSampleManager.Sd.Value, 5);
+            // Reopened, the worksheet shows every stored row above the empty new-entry row.
+            OnWorksheet(page, "btnOpenWorkSheet", sheet =>
+            {
+                var grid = Get<DataGridView>(sheet, "dataGridView2");
+                Assert.Equal(new[] { "10", "12", "14" }, Enumerable.Range(0, 3).Select(r => grid[0, r].Value));
+                Assert.True(grid.Rows[3].IsNewRow);
+            });
         }
 
         [Fact]
