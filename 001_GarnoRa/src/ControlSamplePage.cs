@@ -261,6 +261,7 @@ namespace GarnoRa
 			if (!this.DesignMode)
 			{
 				inpCSSd.Focus();
+				Valid = ValidateControl();
 			}
 		}
 

@@ -87,6 +87,7 @@ namespace GarnoRa
             if (!DesignMode)
             {
                 inpRSd.Focus();
+                Valid = ValidateControl();
             }
         }
 

@@ -137,6 +137,17 @@ namespace Tests.FrontEnd
             Assert.Contains("<td>10.5 mg/l</td><td>19 mg/l</td>", html);
             Assert.Contains(": 5.00 %", html);
             Assert.Contains(": 5.83 %", html);
+
+            // Edited and stepped through to the end, the finished level stays ready with the
+            // same figures.
+            RowOf(level).Selected = true;
+            Press("btnEdit", w =>
+            {
+                for (int i = 0; i < 4; i++) Click(w, "btnNext");
+                Assert.IsType<SummaryPage>(Shown(w));
+                Click(w, "btnSaveCL");
+            });
+            AssertRow(_method.ConcentrationLevels.Cast<UncertaintySolverBase>().Single(), 5, Math.Sqrt(34), "%");
         }
 
         [Fact]
