@@ -12,14 +12,15 @@ namespace GarnoRa
         public AboutBox()
         {
             this.Text = Resource.Title;
-            this.ClientSize = new Size(360, 160);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterParent;
 
             var title = new LabelTitle { Text = Resource.Title, Location = new Point(20, 20) };
+            // Wide enough for the whole title.
+            this.ClientSize = new Size(System.Math.Max(360, title.PreferredWidth + 40), 160);
             var version = new Label { Text = Resource.Version + " " + Application.ProductVersion, AutoSize = true, Location = new Point(20, 65) };
-            var ok = new ButtonStyled { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(260, 115) };
+            var ok = new ButtonStyled { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(ClientSize.Width - 100, 115) };
 
             Controls.Add(title);
             Controls.Add(version);

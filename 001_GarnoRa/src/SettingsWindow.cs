@@ -217,6 +217,7 @@ namespace GarnoRa
             TextBox textBox = new TextBox();
             textBox.Name = name;
             textBox.Multiline = true;
+            textBox.AcceptsReturn = true;
             textBox.ScrollBars = ScrollBars.Vertical;
             textBox.Height = 60;
             return textBox;
@@ -261,6 +262,7 @@ namespace GarnoRa
             this.txtUnits = new TextBox();
             this.txtUnits.Name = "txtUnits";
             this.txtUnits.Multiline = true;
+            this.txtUnits.AcceptsReturn = true;
             this.txtUnits.ScrollBars = ScrollBars.Vertical;
             this.txtUnits.Dock = DockStyle.Fill;
             Label lblUnits = new Label() { Text = "Units, one a line", AutoSize = true, Dock = DockStyle.Top, Padding = new Padding(3) };
