@@ -73,7 +73,7 @@ namespace Tests.FrontEnd
             Settings.Default.LIMSODBCUsername = "";
             Settings.Default.LIMSODBCSQLAnalysis = "SELECT DISTINCT Name, AddInfo FROM analyses WHERE Kind='replicates'";
             Settings.Default.LIMSODBCSQLAnalysisControl = "SELECT DISTINCT Name, AddInfo FROM analyses WHERE Kind='controls'";
-            Settings.Default.LIMSODBCSQLTests = "SELECT Name, Date, ReplNo, Result FROM replicates WHERE AnalysisName=@AnalysisName AND Yr>=@StartYear LIMIT @MaxCount";
+            Settings.Default.LIMSODBCSQLTests = "SELECT Name, Date, ReplNo, Result FROM replicates WHERE AnalysisName=@AnalysisName AND Yr>=@StartYear AND Name IN (SELECT Name FROM replicates WHERE AnalysisName=@AnalysisName AND Yr>=@StartYear GROUP BY Name ORDER BY MIN(rowid) LIMIT @MaxCount)";
             Settings.Default.LIMSODBCSQLTestsControl = "SELECT Name, Date, Result, ReplCount FROM controls WHERE AnalysisName=@AnalysisName AND Yr>=@StartYear LIMIT @MaxCount";
         }
 
@@ -189,6 +189,19 @@ namespace Tests.FrontEnd
             var control = OpenWorksheet(true);
             Assert.IsType<LimsWindow>(Import(control, "Pb"));
             Assert.Equal(new[] { "9.591", "9.624", "10.448", "10.476", "9.79", "9.808" }, Rows(control, 1).Select(r => r[0]));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void MostResultsCountsWholeSeries(bool webService)
+        {
+            if (webService) UseWebService("secret"); else UseOdbc();
+            Settings.Default.LIMSMaxCount = 4;
+            // Cd from 2021: the first four series; Cd-2021-5 keeps its three replicates, so the
+            // default count 2 hides it.
+            Import(OpenWorksheet(false), "Cd", limsWindow =>
+                Assert.Equal(new[] { "Cd-2021-4", "Cd-2021-6", "Cd-2023-7" }, SeriesShown(limsWindow)));
         }
 
         [Fact]
