@@ -20,7 +20,7 @@ namespace GarnoRa
             // Wide enough for the whole title.
             this.ClientSize = new Size(System.Math.Max(360, title.PreferredWidth + 40), 160);
             var version = new Label { Text = Resource.Version + " " + Application.ProductVersion, AutoSize = true, Location = new Point(20, 65) };
-            var ok = new ButtonStyled { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(ClientSize.Width - 100, 115) };
+            var ok = new ButtonStyled { Text = Resource.Ok, DialogResult = DialogResult.OK, Location = new Point(ClientSize.Width - 100, 115) };
 
             Controls.Add(title);
             Controls.Add(version);

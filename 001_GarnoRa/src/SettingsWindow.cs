@@ -142,7 +142,6 @@ namespace GarnoRa
             bool blnLanguageChanged = drpLanguage.Enabled && language != s.Language;
             if (blnLanguageChanged)
             {
-                // No Finnish texts exist, so Finnish shows the English ones.
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(language);
                 s.Language = language;
             }
@@ -237,8 +236,8 @@ namespace GarnoRa
         {
             this.tabControl1 = new TabControl();
             this.tabControl1.Name = "tabControl1";
-            TabPage tabGeneral = new TabPage("General");
-            TabPage tabUnits = new TabPage("Units");
+            TabPage tabGeneral = new TabPage(Resource.SettingsGeneral);
+            TabPage tabUnits = new TabPage(Resource.Units);
             TabPage tabLims = new TabPage("LIMS");
 
             this.txtCompanyName = NewTextBox("txtCompanyName", false);
@@ -251,12 +250,12 @@ namespace GarnoRa
             this.drpLanguage.Items.Add(new ListItem<string>("Suomi", "fi"));
 
             TableLayoutPanel tableGeneral = NewTable(tabGeneral);
-            AddRow(tableGeneral, "Company name", txtCompanyName);
-            AddRow(tableGeneral, "Decimal places", numDecimalPlaces);
-            AddRow(tableGeneral, "Decimal places of the expanded uncertainty", numExpUncDecimalPlaces);
-            AddRow(tableGeneral, "Expanded uncertainty always rounded up", chkExpUncAlwaysUp);
-            AddRow(tableGeneral, "Most decimal places of concentrations", numConcMaxDecimalPlaces);
-            AddRow(tableGeneral, "Language", drpLanguage);
+            AddRow(tableGeneral, Resource.CompanyName, txtCompanyName);
+            AddRow(tableGeneral, Resource.DecimalPlaces, numDecimalPlaces);
+            AddRow(tableGeneral, Resource.ExpUncDecimalPlaces, numExpUncDecimalPlaces);
+            AddRow(tableGeneral, Resource.ExpUncAlwaysUp, chkExpUncAlwaysUp);
+            AddRow(tableGeneral, Resource.ConcMaxDecimalPlaces, numConcMaxDecimalPlaces);
+            AddRow(tableGeneral, Resource.Language, drpLanguage);
 
             // Units: one a line.
             this.txtUnits = new TextBox();
@@ -265,13 +264,13 @@ namespace GarnoRa
             this.txtUnits.AcceptsReturn = true;
             this.txtUnits.ScrollBars = ScrollBars.Vertical;
             this.txtUnits.Dock = DockStyle.Fill;
-            Label lblUnits = new Label() { Text = "Units, one a line", AutoSize = true, Dock = DockStyle.Top, Padding = new Padding(3) };
+            Label lblUnits = new Label() { Text = Resource.UnitsOneALine, AutoSize = true, Dock = DockStyle.Top, Padding = new Padding(3) };
             tabUnits.Padding = new Padding(6);
             tabUnits.Controls.Add(this.txtUnits);
             tabUnits.Controls.Add(lblUnits);
 
             this.drpLimsMethod = new ComboBox() { Name = "drpLimsMethod", Width = 200, DropDownStyle = ComboBoxStyle.DropDownList };
-            this.drpLimsMethod.Items.AddRange(new object[] { "ODBC", "Web service" });
+            this.drpLimsMethod.Items.AddRange(new object[] { "ODBC", Resource.WebService });
             this.txtOdbcDsn = NewTextBox("txtOdbcDsn", false);
             this.txtOdbcUsername = NewTextBox("txtOdbcUsername", false);
             this.txtOdbcPassword = NewTextBox("txtOdbcPassword", true);
@@ -287,25 +286,25 @@ namespace GarnoRa
             this.numLimsStartYear = NewNumber("numLimsStartYear", 0, 9999);
 
             TableLayoutPanel tableLims = NewTable(tabLims);
-            AddRow(tableLims, "Connection", drpLimsMethod);
-            AddRow(tableLims, "ODBC data source (DSN)", txtOdbcDsn);
-            AddRow(tableLims, "ODBC user name", txtOdbcUsername);
-            AddRow(tableLims, "ODBC password", txtOdbcPassword);
-            AddRow(tableLims, "SQL: analyses", txtSqlAnalysis);
-            AddRow(tableLims, "SQL: tests", txtSqlTests);
-            AddRow(tableLims, "SQL: control analyses", txtSqlAnalysisControl);
-            AddRow(tableLims, "SQL: control tests", txtSqlTestsControl);
-            AddRow(tableLims, "Web service URL", txtWsUrl);
-            AddRow(tableLims, "Web service user name", txtWsUsername);
-            AddRow(tableLims, "Web service password", txtWsPassword);
-            AddRow(tableLims, "Allow an uncertified certificate", chkWsAllowUncertifiedCertificate);
-            AddRow(tableLims, "Most results", numLimsMaxCount);
-            AddRow(tableLims, "Start year", numLimsStartYear);
+            AddRow(tableLims, Resource.LimsConnection, drpLimsMethod);
+            AddRow(tableLims, Resource.OdbcDataSource, txtOdbcDsn);
+            AddRow(tableLims, Resource.OdbcUsername, txtOdbcUsername);
+            AddRow(tableLims, Resource.OdbcPassword, txtOdbcPassword);
+            AddRow(tableLims, Resource.SqlAnalyses, txtSqlAnalysis);
+            AddRow(tableLims, Resource.SqlTests, txtSqlTests);
+            AddRow(tableLims, Resource.SqlControlAnalyses, txtSqlAnalysisControl);
+            AddRow(tableLims, Resource.SqlControlTests, txtSqlTestsControl);
+            AddRow(tableLims, Resource.WebServiceUrl, txtWsUrl);
+            AddRow(tableLims, Resource.WebServiceUsername, txtWsUsername);
+            AddRow(tableLims, Resource.WebServicePassword, txtWsPassword);
+            AddRow(tableLims, Resource.AllowUncertifiedCertificate, chkWsAllowUncertifiedCertificate);
+            AddRow(tableLims, Resource.MostResults, numLimsMaxCount);
+            AddRow(tableLims, Resource.StartYear, numLimsStartYear);
 
             this.tabControl1.TabPages.AddRange(new TabPage[] { tabGeneral, tabUnits, tabLims });
             this.tabControl1.Dock = DockStyle.Fill;
 
-            this.btnOk = new ButtonStyled() { Text = "OK", AutoSize = true, Name = "btnOk" };
+            this.btnOk = new ButtonStyled() { Text = Resource.Ok, AutoSize = true, Name = "btnOk" };
             this.btnOk.Click += new EventHandler(btnOk_Click);
             this.btnCancel = new ButtonStyled() { Text = Resource.Cancel, AutoSize = true, Name = "btnCancel" };
             this.btnCancel.Click += new EventHandler(btnCancel_Click);
@@ -331,7 +330,7 @@ namespace GarnoRa
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Settings";
+            this.Text = Resource.Settings;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -18,8 +18,8 @@ namespace GarnoRa
             this.Size = new Size(1000, 700);
 
             var title = new LabelTitle { Text = Resource.Title, Location = new Point(40, 40) };
-            var btnNew = new ButtonStyled { Text = "New calculation", Size = new Size(220, 40), Location = new Point(40, 110) };
-            var btnOpen = new ButtonStyled { Text = "Open calculation", Size = new Size(220, 40), Location = new Point(40, 170) };
+            var btnNew = new ButtonStyled { Text = Resource.NewCalculation, Size = new Size(220, 40), Location = new Point(40, 110) };
+            var btnOpen = new ButtonStyled { Text = Resource.OpenCalculation, Size = new Size(220, 40), Location = new Point(40, 170) };
             btnNew.Click += (sender, e) => { if (StartedNewCalculation != null) StartedNewCalculation(this, e); };
             btnOpen.Click += (sender, e) => { if (StartedLoadCalculation != null) StartedLoadCalculation(this, e); };
 

@@ -121,6 +121,40 @@ namespace Tests.FrontEnd
             }
         }
 
+        /// <summary>
+        /// The UI culture picks the texts: the Finnish satellite resources for fi, the neutral
+        /// English ones for en.
+        /// </summary>
+        [Theory]
+        [InlineData("fi", "&Tiedosto", "Uusi laskelma", "Lisää", "Pääparametrit", "Anna vähintään kaksi", "Pitoisuusalue")]
+        [InlineData("en", "&File", "New calculation", "Add", "Main parameters", "At least two", "Concentration range")]
+        public void TheUiCultureChoosesTheLanguageOfTheTexts(string culture, string file, string welcome, string add, string wizardStep, string message, string report)
+        {
+            var ui = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(culture);
+            try
+            {
+                using (var window = new MainWindow())
+                {
+                    window.Show();
+                    Assert.Equal(file, ((ToolStripMenuItem)typeof(MainWindow).GetField("fileToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).Text);
+                    Assert.Equal(welcome, Find<Button>(Find<WelcomePage>(window)).Text);
+                    Find<Button>(Find<WelcomePage>(window)).PerformClick();
+                    Assert.Equal(add, Find<Button>(Find<MethodPage>(window), "btnAdd").Text);
+                }
+                var level = new UncertaintySolver { Unit = "mg/l", LimitLow = 10, LimitHigh = 50 };
+                Assert.Equal(wizardStep, new MainParametersPage(level, new Wizard(level)).SubTitle);
+                Assert.StartsWith(message, GarnoRa.Resources.MessageResource.AtLeastTwoInterLabCompHasToBeGiven);
+                var html = new SolmeRenReports.NordtestReport.NordtestReport(new Method { Unit = "mg/l" }, level,
+                    System.Threading.Thread.CurrentThread.CurrentUICulture, 2, 2, false, 2, "", "") { IsShortVersion = true }.RenderHtml();
+                Assert.Contains(report + ": 10 - 50 mg/l", html);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = ui;
+            }
+        }
+
         [Fact]
         public void TheAboutBoxOpensFromTheHelpMenu()
         {

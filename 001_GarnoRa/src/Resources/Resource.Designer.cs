@@ -61,6 +61,12 @@ namespace GarnoRa.Resources {
             }
         }
         
+        internal static string AllowUncertifiedCertificate {
+            get {
+                return ResourceManager.GetString("AllowUncertifiedCertificate", resourceCulture);
+            }
+        }
+        
         internal static string Average {
             get {
                 return ResourceManager.GetString("Average", resourceCulture);
@@ -121,6 +127,12 @@ namespace GarnoRa.Resources {
             }
         }
         
+        internal static string CompanyName {
+            get {
+                return ResourceManager.GetString("CompanyName", resourceCulture);
+            }
+        }
+        
         internal static string ComputeUncertainty {
             get {
                 return ResourceManager.GetString("ComputeUncertainty", resourceCulture);
@@ -151,6 +163,12 @@ namespace GarnoRa.Resources {
             }
         }
         
+        internal static string ConcMaxDecimalPlaces {
+            get {
+                return ResourceManager.GetString("ConcMaxDecimalPlaces", resourceCulture);
+            }
+        }
+        
         internal static string ControlSampleCovering {
             get {
                 return ResourceManager.GetString("ControlSampleCovering", resourceCulture);
@@ -166,6 +184,12 @@ namespace GarnoRa.Resources {
         internal static string Copy {
             get {
                 return ResourceManager.GetString("Copy", resourceCulture);
+            }
+        }
+        
+        internal static string DecimalPlaces {
+            get {
+                return ResourceManager.GetString("DecimalPlaces", resourceCulture);
             }
         }
         
@@ -199,6 +223,18 @@ namespace GarnoRa.Resources {
             }
         }
         
+        internal static string ExpUncAlwaysUp {
+            get {
+                return ResourceManager.GetString("ExpUncAlwaysUp", resourceCulture);
+            }
+        }
+        
+        internal static string ExpUncDecimalPlaces {
+            get {
+                return ResourceManager.GetString("ExpUncDecimalPlaces", resourceCulture);
+            }
+        }
+        
         internal static string ImportMUkit1File {
             get {
                 return ResourceManager.GetString("ImportMUkit1File", resourceCulture);
@@ -229,6 +265,30 @@ namespace GarnoRa.Resources {
             }
         }
         
+        internal static string Language {
+            get {
+                return ResourceManager.GetString("Language", resourceCulture);
+            }
+        }
+        
+        internal static string LimsConnection {
+            get {
+                return ResourceManager.GetString("LimsConnection", resourceCulture);
+            }
+        }
+        
+        internal static string MostResults {
+            get {
+                return ResourceManager.GetString("MostResults", resourceCulture);
+            }
+        }
+        
+        internal static string NewCalculation {
+            get {
+                return ResourceManager.GetString("NewCalculation", resourceCulture);
+            }
+        }
+        
         internal static string NewComparison {
             get {
                 return ResourceManager.GetString("NewComparison", resourceCulture);
@@ -241,9 +301,39 @@ namespace GarnoRa.Resources {
             }
         }
         
+        internal static string OdbcDataSource {
+            get {
+                return ResourceManager.GetString("OdbcDataSource", resourceCulture);
+            }
+        }
+        
+        internal static string OdbcPassword {
+            get {
+                return ResourceManager.GetString("OdbcPassword", resourceCulture);
+            }
+        }
+        
+        internal static string OdbcUsername {
+            get {
+                return ResourceManager.GetString("OdbcUsername", resourceCulture);
+            }
+        }
+        
+        internal static string Ok {
+            get {
+                return ResourceManager.GetString("Ok", resourceCulture);
+            }
+        }
+        
         internal static string OneSigma {
             get {
                 return ResourceManager.GetString("OneSigma", resourceCulture);
+            }
+        }
+        
+        internal static string OpenCalculation {
+            get {
+                return ResourceManager.GetString("OpenCalculation", resourceCulture);
             }
         }
         
@@ -385,6 +475,48 @@ namespace GarnoRa.Resources {
             }
         }
         
+        internal static string Settings {
+            get {
+                return ResourceManager.GetString("Settings", resourceCulture);
+            }
+        }
+        
+        internal static string SettingsGeneral {
+            get {
+                return ResourceManager.GetString("SettingsGeneral", resourceCulture);
+            }
+        }
+        
+        internal static string SqlAnalyses {
+            get {
+                return ResourceManager.GetString("SqlAnalyses", resourceCulture);
+            }
+        }
+        
+        internal static string SqlControlAnalyses {
+            get {
+                return ResourceManager.GetString("SqlControlAnalyses", resourceCulture);
+            }
+        }
+        
+        internal static string SqlControlTests {
+            get {
+                return ResourceManager.GetString("SqlControlTests", resourceCulture);
+            }
+        }
+        
+        internal static string SqlTests {
+            get {
+                return ResourceManager.GetString("SqlTests", resourceCulture);
+            }
+        }
+        
+        internal static string StartYear {
+            get {
+                return ResourceManager.GetString("StartYear", resourceCulture);
+            }
+        }
+        
         internal static string StdDeviationFromRangeAbsToolTip {
             get {
                 return ResourceManager.GetString("StdDeviationFromRangeAbsToolTip", resourceCulture);
@@ -421,6 +553,18 @@ namespace GarnoRa.Resources {
             }
         }
         
+        internal static string Units {
+            get {
+                return ResourceManager.GetString("Units", resourceCulture);
+            }
+        }
+        
+        internal static string UnitsOneALine {
+            get {
+                return ResourceManager.GetString("UnitsOneALine", resourceCulture);
+            }
+        }
+        
         internal static string UnstableControlSamples {
             get {
                 return ResourceManager.GetString("UnstableControlSamples", resourceCulture);
@@ -436,6 +580,30 @@ namespace GarnoRa.Resources {
         internal static string Warning {
             get {
                 return ResourceManager.GetString("Warning", resourceCulture);
+            }
+        }
+        
+        internal static string WebService {
+            get {
+                return ResourceManager.GetString("WebService", resourceCulture);
+            }
+        }
+        
+        internal static string WebServicePassword {
+            get {
+                return ResourceManager.GetString("WebServicePassword", resourceCulture);
+            }
+        }
+        
+        internal static string WebServiceUrl {
+            get {
+                return ResourceManager.GetString("WebServiceUrl", resourceCulture);
+            }
+        }
+        
+        internal static string WebServiceUsername {
+            get {
+                return ResourceManager.GetString("WebServiceUsername", resourceCulture);
             }
         }
         
