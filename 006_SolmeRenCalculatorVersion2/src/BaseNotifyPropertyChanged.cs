@@ -1,33 +1,17 @@
 using System;
 using System.Runtime.Serialization;
-using System.ComponentModel;
 
 namespace SolmeRenCalculatorVersion2
 {
     /// <summary>
-    /// Provides a default implementation for the INotifyPropertyChanged interface.
+    /// Base of the data classes; provides the setter helper CheckPropertyChanged.
     /// This should be inherited. If there are problems with serialization, implement it again.
     /// </summary>
     [DataContract(
          Namespace = "http://fi-torbenex/notifypropertychanged"
      )]
-    public abstract class BaseNotifyPropertyChanged : INotifyPropertyChanged
+    public abstract class BaseNotifyPropertyChanged
     {
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        /// <summary>
-        /// Notifies posseccive methods that a property changed
-        /// </summary>
-        /// <param name="propertyName">The name of the changed property.</param>
-        protected void NotePropertyChange(string propertyName)
-        {
-            // Raised only when there are subscribers.
-            if (PropertyChanged != null)
-            {
-                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-            }
-        }
-
         /// <summary>
         /// Check if a property changed and retuns true if its changed.
         /// </summary>
@@ -43,16 +27,15 @@ namespace SolmeRenCalculatorVersion2
             if (oVal == null && nVal == null)
                 return false;
 
-            // An empty string replacing null counts as no change, so a cleared text box raises
-            // nothing.
+            // An empty string replacing null counts as no change, so a cleared text box leaves
+            // the field null.
             if (nVal is string && (nVal as string) == "" && oVal == null)
                 return false;
 
-            // Assigns the new value through the ref field and notifies only on a real change.
+            // Assigns the new value through the ref field only on a real change.
             if (((oVal == null) && (nVal != null)) || ((oVal != null) &&  !(oVal.Equals(nVal))))
             {
                 oVal = nVal;
-                this.NotePropertyChange(propertyName);
                 return true;
             }
             return false;

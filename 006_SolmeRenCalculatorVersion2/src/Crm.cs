@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using System.ComponentModel;
 
 namespace SolmeRenCalculatorVersion2
 {
@@ -69,30 +68,20 @@ namespace SolmeRenCalculatorVersion2
             }
             set
             {
-                // Reassigning the same list does nothing, so the handler is not attached twice.
+                // Reassigning the same list does nothing.
                 if (this._testSeriesList != value)
                 {
                     this._testSeriesList = value;
                     if (_testSeriesList != null)
                     {
-                        // Get Notifications when TestSeriesList does somehting
-                        _testSeriesList.PropertyChanged += _testSeriesList_PropertyChanged;
-                        // Called once at once so any cached measured values are cleared for the
-                        // new series.
-                        _testSeriesList_PropertyChanged(_testSeriesList, null);
+                        // Any cached measured values are cleared for the new series, forcing the
+                        // getters to read the series again.
+                        this._dblMeasuredConc = null;
+                        this._dblMeasuredSd = null;
+                        this._iResultN = null;
                     }
                 }
             }
-        }
-        /// <summary>
-        /// Any series change clears the cached values, forcing the getters to read the series
-        /// again.
-        /// </summary>
-        void _testSeriesList_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-                this._dblMeasuredConc = null;
-                this._dblMeasuredSd = null;
-                this._iResultN = null;
         }
 
         public double CertifiedConc
@@ -104,8 +93,6 @@ namespace SolmeRenCalculatorVersion2
         public double CertifiedConcSe
         {
             get { return _dblCertConcSe; }
-            // The notification name differs from the property name, so bindings to CertifiedConcSe
-            // are not notified by it.
             set { CheckPropertyChanged("CertifiedConcDeviation", ref this._dblCertConcSe, ref value); }
         }
 

@@ -1,13 +1,9 @@
-using System;
-
 namespace SolmeRenCalculatorVersion2
 {
     /// <summary>
-    /// A source of bias data held by a concentration level; raises BiasHasChanged when its data
-    /// changes.
+    /// A source of bias data held by a concentration level.
     /// </summary>
     public interface IBiasContributor
     {
-        event EventHandler BiasHasChanged;
     }
 }

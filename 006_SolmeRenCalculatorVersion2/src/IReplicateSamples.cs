@@ -1,5 +1,3 @@
-using System.ComponentModel;
-
 namespace SolmeRenCalculatorVersion2
 {
     /// <summary>
@@ -7,6 +5,5 @@ namespace SolmeRenCalculatorVersion2
     /// </summary>
     public interface IReplicateSamples
     {
-        event PropertyChangedEventHandler PropertyChanged;
     }
 }

@@ -24,13 +24,7 @@ namespace SolmeRenCalculatorVersion2
 
         public Method()
         {
-            // Goes through the setter so the change handler is attached.
             this.ConcentrationLevels = new BindingList<UncertaintySolverBase>();
-        }
-
-        void _lstConcentrationLevels_ListChanged(object sender, ListChangedEventArgs e)
-        {
-            this.NotePropertyChange("ConcentrationLevels");
         }
 
         [DataMember]
@@ -44,7 +38,6 @@ namespace SolmeRenCalculatorVersion2
         public string AdditionalInformation
         {
             get { return _strOtherInfo; }
-            // The notification uses the field name OtherInfo, not the property name.
             set { CheckPropertyChanged("OtherInfo", ref this._strOtherInfo, ref value); }
         }
 
@@ -88,12 +81,7 @@ namespace SolmeRenCalculatorVersion2
             get { return this._lstConcentrationLevels; }
             set
             {
-                // A newly set list gets the handler; changes to the list raise
-                // ConcentrationLevels.
                 this._lstConcentrationLevels = value;
-                if (value != null)
-                    this._lstConcentrationLevels.ListChanged += new ListChangedEventHandler(_lstConcentrationLevels_ListChanged);
-                this.NotePropertyChange("ConcentrationLevels");
             }
         }
     }

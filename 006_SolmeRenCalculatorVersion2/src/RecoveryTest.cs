@@ -49,7 +49,7 @@ namespace SolmeRenCalculatorVersion2
         #region Constructors and Destructors
 
         /// <summary>
-        /// Sets the field directly, so no PropertyChanged is raised during construction.
+        /// Sets the field directly.
         /// </summary>
         public RecoveryTest(double recovery)
         {
@@ -62,7 +62,7 @@ namespace SolmeRenCalculatorVersion2
         public double Recovery
         {
             get { return _dblRecovery; }
-            // Raises PropertyChanged only when the value actually differs.
+            // Stores the value only when it actually differs.
             set { CheckPropertyChanged("Recovery", ref this._dblRecovery, ref value); }                                    
         }
        

@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 
@@ -27,15 +26,10 @@ namespace SolmeRenCalculatorVersion2
 
         private BindingList<RecoveryTest> _recoveryTests;
 
-        public event EventHandler BiasHasChanged;
-
         #region "Constructor"
         public RecoveryTestSeries()
         {
-            // The list is created and subscribed here so changes raise BiasHasChanged from the
-            // start.
             this._recoveryTests = new BindingList<RecoveryTest>();
-            this._recoveryTests.ListChanged += new ListChangedEventHandler(Collection_ListChanged);
         }
         #endregion
 
@@ -46,30 +40,13 @@ namespace SolmeRenCalculatorVersion2
         {
             get { return _recoveryTests; }
             set { 
-                // A null value fails when the handler is attached.
                 this._recoveryTests = value;
-                this._recoveryTests.ListChanged += new ListChangedEventHandler(Collection_ListChanged);
-                this.NotifyChange();
             }
-        }
-
-        /// <summary>
-        /// Get Notified when the collection changes, so Events can be processed.
-        /// </summary>
-        /// <param name="sender">The object which renerted the event</param>
-        /// <param name="e">arguments about the change</param>
-        void Collection_ListChanged(object sender, ListChangedEventArgs e)
-        {
-            this.NotifyChange();
         }
         #endregion
 
-        #region "Distribute Event from nested class"
-        
-
         /// <summary>
-        /// Same rules as the base class helper, but raises BiasHasChanged instead of
-        /// PropertyChanged.
+        /// Same rules as the base class helper.
         /// </summary>
         protected bool CheckPropertyChanged<T>(string propertyName, ref T oldValue, ref T newValue)
         {
@@ -86,7 +63,6 @@ namespace SolmeRenCalculatorVersion2
             if ((oldValue == null && newValue != null) || (!oldValue.Equals(newValue)))
             {
                 oldValue = newValue;
-                NotifyChange();
                 return true;
             }
             return false;
@@ -103,12 +79,5 @@ namespace SolmeRenCalculatorVersion2
             get { return _dblUConc; }
             set { CheckPropertyChanged<double?>("UConc", ref this._dblUConc, ref value); }
         }
-
-        public void NotifyChange()
-        {
-            if (this.BiasHasChanged != null)
-                this.BiasHasChanged(this, new EventArgs());
-        }
-        #endregion
     }
 }

@@ -24,8 +24,6 @@ namespace SolmeRenCalculatorVersion2 {
         return _iReplicateNr;
       }
       set {
-        // The notification name "ReplicateNr" differs from the property name ReplNo; listeners
-        // must use that string.
         CheckPropertyChanged("ReplicateNr", ref _iReplicateNr, ref value);
       }
     }
@@ -36,7 +34,6 @@ namespace SolmeRenCalculatorVersion2 {
         return _dblConc;
       }
       set {
-        // TestSeries listens for "Conc" exactly to drop its cached statistics.
         CheckPropertyChanged("Conc", ref _dblConc, ref value);
       }
     }

@@ -7,19 +7,14 @@ namespace SolmeRenCalculatorVersion2 {
   [DataContract(Namespace = "http://fi-torbenex/testseries")]
   public class TestSeries : ITestSeries {
     /// <summary>
-    /// Tests from the constructor start empty; only Add and the Tests setter hook per-test change
-    /// handlers.
+    /// Tests from the constructor start empty.
     /// </summary>
     public TestSeries(string name, DateTime? date) {
       _strName = name;
       _dtDateTime = date;
       _lstTests = new BindingList<Test>();
-      _lstTests.ListChanged += new ListChangedEventHandler(TestSeries_ListChanged);
     }
 
-    void TestSeries_ListChanged(object sender, ListChangedEventArgs e) {
-      TestSeriesValuesChanged();
-    }
     void TestSeriesValuesChanged() {
       // Cleared caches are recomputed lazily by the next Avg, Min or Max read.
       _dblAvg = null; _dblMin = null; _dblMax = null;
@@ -31,25 +26,15 @@ namespace SolmeRenCalculatorVersion2 {
         return _lstTests.ToArray();
       }
       set {
-        // Deserialisation sets this property without running the constructor, so the list and
-        // every handler are rebuilt here.
+        // Deserialisation sets this property without running the constructor, so the list is
+        // rebuilt here.
         _lstTests = new BindingList<Test>(value);
-        _lstTests.ListChanged += new ListChangedEventHandler(TestSeries_ListChanged);
-        foreach(Test t in _lstTests)
-          t.PropertyChanged += t_PropertyChanged;
-        // Raises a Reset so the cached statistics of the replaced list are dropped.
-        TestSeries_ListChanged(this, new ListChangedEventArgs(ListChangedType.Reset,0));
-      }
-    }
-
-    void t_PropertyChanged(object sender, PropertyChangedEventArgs e) {
-      if(e.PropertyName == "Conc") {
+        // The cached statistics of the replaced list are dropped.
         TestSeriesValuesChanged();
       }
     }
+
     public void Add(Test test) {
-      // Subscribes before adding so a later Conc edit on this test clears the cached statistics.
-      test.PropertyChanged += t_PropertyChanged;
       _lstTests.Add(test);
     }
     public int Count {

@@ -7,7 +7,7 @@ namespace SolmeRenCalculatorVersion2 {
   [DataContract(Namespace = "http://fi-torbenex/testserieslist")]
   [KnownType(typeof(TestSeries))]
   [KnownType(typeof(TestSeriesResult))]
-  public class TestSeriesList : IReplicateSamples, IControlSamples, INotifyPropertyChanged {
+  public class TestSeriesList : IReplicateSamples, IControlSamples {
     
     public TestSeriesList() {
       _lstTestSeries = new BindingList<ITestSeries>();
@@ -21,10 +21,9 @@ namespace SolmeRenCalculatorVersion2 {
       }
       set {
         _lstTestSeries = value;
-        // The handler is attached to the new list only; the Reset below clears all cached
-        // statistics.
-        _lstTestSeries.ListChanged += TestSeriesList_ListChanged;
-        TestSeriesList_ListChanged(this,new ListChangedEventArgs(ListChangedType.Reset,0));
+        // A new list clears all cached statistics.
+        _dblAvg = null;
+        _dblSd = null;
       }
     }
     void Init() {
@@ -34,13 +33,6 @@ namespace SolmeRenCalculatorVersion2 {
       _strAdditionalInformation = null;
       _strUnit = null;
       _strMatrix = null;
-      _lstTestSeries.ListChanged += new ListChangedEventHandler(TestSeriesList_ListChanged);
-    }
-    void TestSeriesList_ListChanged(object sender, ListChangedEventArgs e) {
-      _dblAvg = null;
-      _dblSd = null;
-      if(PropertyChanged != null)
-        PropertyChanged(sender,new PropertyChangedEventArgs("TestSeriesArray"));
     }
     private double SolveAvg() {
       // Average of the series averages; each series throws if it has no tests.
@@ -140,24 +132,17 @@ namespace SolmeRenCalculatorVersion2 {
     #region Different Methods
     
     private bool CheckPropertyChanged<T>(string propertyName, ref T oVal,ref T nVal) {
-      // Setting an empty string over null counts as no change, so no notification fires.
+      // Setting an empty string over null counts as no change.
       if((oVal == null && nVal == null) || (nVal as string != null && nVal as string == "" && oVal == null))
         return false;
-      // Only an actual change assigns the field and raises the property's notification.
+      // Only an actual change assigns the field.
       if((oVal == null && nVal != null) || !oVal.Equals(nVal)) {
         oVal = nVal;
-        NotePropertyChange(propertyName);
         return true;
       }
       return false;
     }
-    private void NotePropertyChange(string propertyName) {
-      if(PropertyChanged != null)
-        PropertyChanged(this,new PropertyChangedEventArgs(propertyName));
-    }
     #endregion
-
-    public event PropertyChangedEventHandler PropertyChanged;
 
     public void Add(ITestSeries its) {
       _lstTestSeries.Add(its);

@@ -27,7 +27,7 @@ namespace SolmeRenCalculatorVersion2 {
     public double? Sd {
       get { return _dblSd; }
       set {
-        // Setters notify only when the value actually changes, through the CheckPropertyChanged of
+        // Setters store only when the value actually changes, through the CheckPropertyChanged of
         // the base class.
         CheckPropertyChanged("Sd", ref _dblSd, ref value);
       }
@@ -115,8 +115,6 @@ namespace SolmeRenCalculatorVersion2 {
         return _dtFirst;
       }
       set {
-        // The notification is raised as "First", not DateTimeFrom; listeners must match that
-        // string.
         CheckPropertyChanged("First", ref _dtFirst, ref value);
       }
     }
@@ -127,7 +125,6 @@ namespace SolmeRenCalculatorVersion2 {
         return _dtLast;
       }
       set {
-        // The notification is raised as "Last", not DateTimeTo.
         CheckPropertyChanged("Last", ref _dtLast, ref value);
       }
     }

@@ -1,5 +1,3 @@
-using System;
-using System.ComponentModel;
 using System.Runtime.Serialization;
 
 namespace SolmeRenCalculatorVersion2
@@ -35,8 +33,6 @@ namespace SolmeRenCalculatorVersion2
         {
             _strUnit = "";
 
-            // These assignments go through the setters, so change notifications are raised during
-            // construction.
             LimitHigh = null;
             LimitLow = null;
 
@@ -52,24 +48,6 @@ namespace SolmeRenCalculatorVersion2
         /// True when the level's values are in measured units rather than relative.
         /// </summary>
         public abstract bool IsAbsolute { get; }
-
-        /// <summary>
-        /// Attached to the contributor's BiasHasChanged event and also called directly when the
-        /// contributor is replaced.
-        /// </summary>
-        public void BiasChanged(object sender, EventArgs e)
-        {
-            this.NotePropertyChange("BiasContributor");
-        }
-
-        /// <summary>
-        /// The sender decides which property name is raised; any sender other than the control
-        /// samples is reported as ReplicateSamples.
-        /// </summary>
-        public void ReproducibilityChanged(object sender, PropertyChangedEventArgs e)
-        {
-            this.NotePropertyChange(sender == this.ControlSamples ? "ControlSamples" : "ReplicateSamples");
-        }
 
         [DataMember]
         public string AdditionalInformation
@@ -115,11 +93,7 @@ namespace SolmeRenCalculatorVersion2
             get { return _replicateSamples; }
             set
             {
-                // The setter subscribes the new value but never unsubscribes the previous one.
                 _replicateSamples = value;
-                if (_replicateSamples != null)
-                    _replicateSamples.PropertyChanged += new PropertyChangedEventHandler(this.ReproducibilityChanged);
-                this.ReproducibilityChanged(_replicateSamples, new PropertyChangedEventArgs(""));
             }
         }
 
@@ -130,11 +104,6 @@ namespace SolmeRenCalculatorVersion2
             set
             {
                 _controlSamples = value;
-                if (_controlSamples != null)
-                    _controlSamples.PropertyChanged += new PropertyChangedEventHandler(this.ReproducibilityChanged);
-                // Here the sender equals ControlSamples, so the change is reported under
-                // "ControlSamples".
-                this.ReproducibilityChanged(_controlSamples, new PropertyChangedEventArgs("All"));
             }
         }
 
@@ -145,9 +114,6 @@ namespace SolmeRenCalculatorVersion2
             set
             {
                 _biasContributor = value;
-                if (value != null)
-                    _biasContributor.BiasHasChanged += new EventHandler(this.BiasChanged);
-                this.BiasChanged(_biasContributor, new EventArgs());
             }
         }
 
