@@ -27,6 +27,8 @@ namespace SybeRen
         public OdbcLimsReader(string odbcDriver, string getAnalysisQuery, string getReplicateTestsQuery, string strGetControlAnalysisQuery, string strGetControlTestsQuery, int maxCount, int startYear, Auth auth = null)
             : base()
         {
+            if ((new string[] { odbcDriver, getAnalysisQuery, getReplicateTestsQuery, strGetControlAnalysisQuery, strGetControlTestsQuery }).Any(str => str == null))
+                throw new ArgumentNullException("None of odbcDriver, getAnalysisQuery, getTestsQuery, strGetControlAnalysisQuery, strGetControlTestsQuery are allowed to be null");
             ValidateSQLQuery(getAnalysisQuery);
             ValidateSQLQuery(getReplicateTestsQuery);
             ValidateSQLQuery(strGetControlAnalysisQuery);
@@ -35,8 +37,6 @@ namespace SybeRen
                 throw new ArgumentOutOfRangeException("maxCount must be >= 0");
             if (startYear < 0)
                 throw new ArgumentOutOfRangeException("startYear must be >= 0");
-            if ((new string[] { odbcDriver, getAnalysisQuery, getReplicateTestsQuery, strGetControlAnalysisQuery, strGetControlTestsQuery }).Any(str => str == null))
-                throw new ArgumentNullException("None of odbcDriver, getAnalysisQuery, getTestsQuery, strGetControlAnalysisQuery, strGetControlTestsQuery are allowed to be null");
 
             this._iMaxCount = maxCount;
             this._iStartYear = startYear;
@@ -64,11 +64,13 @@ namespace SybeRen
             DataSet dsResult = new DataSet();            
             try
             {
-                var dbConnection = OpenConnection();
-                OdbcCommand dbCommand = CreateOdbcCommandForAnalysis(dbConnection, _strGetReplicateTestsQuery, analysis);
-                OdbcDataAdapter myadapter = new OdbcDataAdapter(dbCommand);
-                myadapter.Fill(dsResult);
-                dbConnection.Close();
+                using (var dbConnection = OpenConnection())
+                {
+                    OdbcCommand dbCommand = CreateOdbcCommandForAnalysis(dbConnection, _strGetReplicateTestsQuery, analysis);
+                    OdbcDataAdapter myadapter = new OdbcDataAdapter(dbCommand);
+                    myadapter.Fill(dsResult);
+                    dbConnection.Close();
+                }
             }
             catch (Exception e)
             {
@@ -86,11 +88,13 @@ namespace SybeRen
             DataSet dsResult = new DataSet();
             try
             {
-                var dbConnection = OpenConnection();
-                OdbcCommand dbCommand = CreateOdbcCommandForAnalysis(dbConnection, _strGetControlTestsQuery, analysis);
-                OdbcDataAdapter myadapter = new OdbcDataAdapter(dbCommand);
-                myadapter.Fill(dsResult);
-                dbConnection.Close();
+                using (var dbConnection = OpenConnection())
+                {
+                    OdbcCommand dbCommand = CreateOdbcCommandForAnalysis(dbConnection, _strGetControlTestsQuery, analysis);
+                    OdbcDataAdapter myadapter = new OdbcDataAdapter(dbCommand);
+                    myadapter.Fill(dsResult);
+                    dbConnection.Close();
+                }
             }
             catch (Exception e)
             {
@@ -244,11 +248,13 @@ namespace SybeRen
             DataSet dsResult = new DataSet();
             try
             {
-                var dbConnection = OpenConnection();
-                OdbcCommand dbCommand = new OdbcCommand(query, dbConnection);
-                OdbcDataAdapter myadapter = new OdbcDataAdapter(dbCommand);
-                myadapter.Fill(dsResult);
-                dbConnection.Close();
+                using (var dbConnection = OpenConnection())
+                {
+                    OdbcCommand dbCommand = new OdbcCommand(query, dbConnection);
+                    OdbcDataAdapter myadapter = new OdbcDataAdapter(dbCommand);
+                    myadapter.Fill(dsResult);
+                    dbConnection.Close();
+                }
             }
             catch (Exception e)
             {

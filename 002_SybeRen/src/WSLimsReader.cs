@@ -28,6 +28,11 @@ namespace SybeRen
         /// </summary>
         private Cookie _authCookie;        
 
+        /// <summary>
+        /// Certificate check of this reader's own requests only
+        /// </summary>
+        private RemoteCertificateValidationCallback _certificateValidation;
+
         public WSLimsReader(Uri uri, string username, string password, int maxCount, int startYear, bool allowInvalidCertificate)
         {
             _iStartYear = startYear;
@@ -41,7 +46,7 @@ namespace SybeRen
                 };
             this._authCookie = null;
 
-            ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, policyErrors) => allowInvalidCertificate ? true : (policyErrors == SslPolicyErrors.None);
+            _certificateValidation = (sender, certificate, chain, policyErrors) => allowInvalidCertificate ? true : (policyErrors == SslPolicyErrors.None);
         }
 
         public static string EncodeToBase64(string strToEncode)
@@ -57,9 +62,12 @@ namespace SybeRen
             request.Method = "POST";
             request.ContentType = "application/xml";
             request.CookieContainer = cookieContainer;
-            Stream outputStream = request.GetRequestStream();
-            var serializer = new DataContractSerializer(typeof(Auth));
-            serializer.WriteObject(outputStream, _auth);
+            request.ServerCertificateValidationCallback = _certificateValidation;
+            using (Stream outputStream = request.GetRequestStream())
+            {
+                var serializer = new DataContractSerializer(typeof(Auth));
+                serializer.WriteObject(outputStream, _auth);
+            }
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             CookieCollection cookieCollection = cookieContainer.GetCookies(request.RequestUri);
             response.Close();
@@ -91,14 +99,16 @@ namespace SybeRen
             request.CookieContainer = cookieContainer;
             request.ContentType = "application/xml";
             request.ContentLength = 0;
+            request.ServerCertificateValidationCallback = _certificateValidation;
             
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-            
-            var serializer = new DataContractSerializer(typeof(T));
-            T result = (T)serializer.ReadObject(response.GetResponseStream());
-            
-            response.Close();
-            return result;
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            {
+                var serializer = new DataContractSerializer(typeof(T));
+                T result = (T)serializer.ReadObject(response.GetResponseStream());
+                
+                response.Close();
+                return result;
+            }
 
         }
 
