@@ -76,6 +76,8 @@ namespace SolmeRenCalculatorVersion1
                 // Reassigning the same list does nothing, so the handler is not attached twice.
                 if (this._testSeriesList != value)
                 {
+                    if (_testSeriesList != null)
+                        _testSeriesList.PropertyChanged -= _testSeriesList_PropertyChanged;
                     this._testSeriesList = value;
                     if (_testSeriesList != null)
                     {
@@ -97,6 +99,9 @@ namespace SolmeRenCalculatorVersion1
                 this._dblMeasuredConc = null;
                 this._dblMeasuredSd = null;
                 this._iResultN = null;
+                this.NotePropertyChange("ResultConc");
+                this.NotePropertyChange("ResultSd");
+                this.NotePropertyChange("ResultN");
         }
 
         public double CertifiedConc
@@ -108,9 +113,7 @@ namespace SolmeRenCalculatorVersion1
         public double CertifiedConcSe
         {
             get { return _dblCertConcSe; }
-            // The notification name differs from the property name, so bindings to CertifiedConcSe
-            // are not notified by it.
-            set { CheckPropertyChanged("CertifiedConcDeviation", ref this._dblCertConcSe, ref value); }
+            set { CheckPropertyChanged("CertifiedConcSe", ref this._dblCertConcSe, ref value); }
         }
 
         /// <summary>

@@ -45,8 +45,7 @@ namespace SolmeRenCalculatorVersion1
         public string AdditionalInformation
         {
             get { return _strOtherInfo; }
-            // The notification uses the field name OtherInfo, not the property name.
-            set { CheckPropertyChanged("OtherInfo", ref this._strOtherInfo, ref value); }
+            set { CheckPropertyChanged("AdditionalInformation", ref this._strOtherInfo, ref value); }
         }
 
         [DataMember]

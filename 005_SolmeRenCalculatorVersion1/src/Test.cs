@@ -24,9 +24,7 @@ namespace SolmeRenCalculatorVersion1 {
         return _iReplicateNr;
       }
       set {
-        // The notification name "ReplicateNr" differs from the property name ReplNo; listeners
-        // must use that string.
-        CheckPropertyChanged("ReplicateNr", ref _iReplicateNr, ref value);
+        CheckPropertyChanged("ReplNo", ref _iReplicateNr, ref value);
       }
     }
     double _dblConc;

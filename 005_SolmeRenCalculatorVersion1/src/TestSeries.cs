@@ -34,7 +34,7 @@ namespace SolmeRenCalculatorVersion1 {
       set {
         // Deserialisation sets this property without running the constructor, so the list and
         // every handler are rebuilt here.
-        _lstTests = new BindingList<Test>(value);
+        _lstTests = new BindingList<Test>(value.ToList());
         _lstTests.ListChanged += new ListChangedEventHandler(TestSeries_ListChanged);
         foreach(Test t in _lstTests)
           t.PropertyChanged += t_PropertyChanged;

@@ -29,8 +29,10 @@ namespace SolmeRenCalculatorVersion1 {
         return _lstTestSeries;
       }
       set {
+        if(_lstTestSeries != null)
+          _lstTestSeries.ListChanged -= TestSeriesList_ListChanged;
         _lstTestSeries = value;
-        // The handler is attached to the new list only; the Reset below clears all cached
+        // The handler moves from the old list to the new one; the Reset below clears all cached
         // statistics.
         _lstTestSeries.ListChanged += TestSeriesList_ListChanged;
         TestSeriesList_ListChanged(this,new ListChangedEventArgs(ListChangedType.Reset,0));
@@ -53,7 +55,7 @@ namespace SolmeRenCalculatorVersion1 {
       _dblAvgRange = null;
       _dblSdFromAvgRange = null;
       if(PropertyChanged != null)
-        PropertyChanged(sender,new PropertyChangedEventArgs("TestSeriesArray"));
+        PropertyChanged(this,new PropertyChangedEventArgs("TestSeriesArray"));
     }
     public void GenerateDatesFromData(out DateTime? min, out DateTime? max) {
       min = _lstTestSeries.Select(t => t.Date).Min();

@@ -114,9 +114,7 @@ namespace SolmeRenCalculatorVersion1 {
         return _dtFirst;
       }
       set {
-        // The notification is raised as "First", not DateTimeFrom; listeners must match that
-        // string.
-        CheckPropertyChanged("First", ref _dtFirst, ref value);
+        CheckPropertyChanged("DateTimeFrom", ref _dtFirst, ref value);
       }
     }
     DateTime? _dtLast;
@@ -126,8 +124,7 @@ namespace SolmeRenCalculatorVersion1 {
         return _dtLast;
       }
       set {
-        // The notification is raised as "Last", not DateTimeTo.
-        CheckPropertyChanged("Last", ref _dtLast, ref value);
+        CheckPropertyChanged("DateTimeTo", ref _dtLast, ref value);
       }
     }
     int? _iParallellCount;

@@ -270,15 +270,15 @@ namespace SolmeRenCalculatorVersion1
             get { return _replicateSamples; }
             set
             {
-                // The setter subscribes the new value but never unsubscribes the previous one, so
-                // an old object that is still alive can keep clearing this cache. Setting the same
-                // object twice adds a second handler.
+                // The previous value is unsubscribed before the new one is subscribed.
+                if (_replicateSamples != null)
+                    _replicateSamples.PropertyChanged -= new PropertyChangedEventHandler(this.ReproducibilityChanged);
                 _replicateSamples = value;
                 if (_replicateSamples != null)
                     _replicateSamples.PropertyChanged += new PropertyChangedEventHandler(this.ReproducibilityChanged);
                 // Calling the handler directly clears the cached reproducibility even when the
                 // value is null.
-                this.ReproducibilityChanged(_replicateSamples, new PropertyChangedEventArgs(""));
+                this.ReproducibilityChanged(this, new PropertyChangedEventArgs(""));
             }
         }
 
@@ -288,6 +288,8 @@ namespace SolmeRenCalculatorVersion1
             get { return _controlSamples; }
             set
             {
+                if (_controlSamples != null)
+                    _controlSamples.PropertyChanged -= new PropertyChangedEventHandler(this.ReproducibilityChanged);
                 _controlSamples = value;
                 if (_controlSamples != null)
                     _controlSamples.PropertyChanged += new PropertyChangedEventHandler(this.ReproducibilityChanged);
@@ -303,6 +305,8 @@ namespace SolmeRenCalculatorVersion1
             get { return _biasContributor; }
             set
             {
+                if (_biasContributor != null)
+                    _biasContributor.BiasHasChanged -= new EventHandler(this.BiasChanged);
                 _biasContributor = value;
                 if (value != null)
                     _biasContributor.BiasHasChanged += new EventHandler(this.BiasChanged);
