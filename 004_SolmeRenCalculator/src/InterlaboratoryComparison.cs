@@ -313,10 +313,10 @@ namespace SolmeRenCalculator
                     copy.AssignedUC = AssignedUC * AssignedConc / 100;
                 }
 
-                // The copy becomes absolute. Its percentage bias is cleared so SolveAbsBias can
-                // use the concentrations.
+                // The copy becomes absolute. A percentage bias, which the copying drops, is kept so
+                // SolveAbsBias refuses it rather than using the zero concentrations.
                 copy.IsAbsolute = true;
-                copy._dblBias = null;
+                copy._dblBias = _dblBias;
                 return copy;
 
             }

@@ -66,6 +66,14 @@ namespace Tests.Calculator
         }
 
         [Fact]
+        public void AbsoluteCopyOfAPercentageBiasIsRefused()
+        {
+            // Bias given as 3 %: there are no concentrations to give an absolute bias from.
+            var copy = new InterlaboratoryComparison(4, 3, 25) { ConsensusValue = 50 }.GetAbsoluteCopy();
+            Assert.Throws<ApplicationException>(() => copy.SolveAbsBias());
+        }
+
+        [Fact]
         public void RecoveryTestsWithoutBothUncertaintiesAreRefused()
         {
             var recoveries = new RecoveryTestSeries { UVol = 0.9 };
