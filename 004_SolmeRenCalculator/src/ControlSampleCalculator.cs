@@ -21,9 +21,8 @@ namespace SolmeRenCalculator
                 return false;
             }
 
-            // Flags a row whose average differs from the overall average by more than 0.5 in this
-            // scaled measure.
-            if ((Math.Abs(Avg - row.Avg) / Avg / Avg) > 0.5)
+            // Flags a row whose average differs from the overall average by more than half of it.
+            if ((Math.Abs(Avg - row.Avg) / Avg) > 0.5)
             {
                 return true;
             }

@@ -147,9 +147,9 @@ namespace SolmeRenCalculator
                     throw new ApplicationException("Cannot count sd from range when there are no result rows");
                 }
 
-                // The replicate count is read from row 0 only, so all rows are assumed to share
-                // it. A single replicate has no range, so 0 is returned.
-                int ReplicateCount = _testReplicateRows.Row(0).Replicates.Count;
+                // The replicate count is read from the first valid row only, so all rows are
+                // assumed to share it. A single replicate has no range, so 0 is returned.
+                int ReplicateCount = ValidRows().First().Count;
                 if (ReplicateCount == 1)
                 {
                     return 0;
@@ -167,7 +167,7 @@ namespace SolmeRenCalculator
                     throw new ApplicationException("Cannot count sd from range when there are no result rows");
                 }
 
-                int ReplicateCount = _testReplicateRows.Row(0).Replicates.Count;
+                int ReplicateCount = ValidRows().First().Count;
                 if (ReplicateCount == 1)
                 {
                     return 0;
@@ -283,7 +283,7 @@ namespace SolmeRenCalculator
                 TestSeriesReplicateDictionaryRow dictRow = _testReplicateRows.Row(iRows);
                 string[] strValues = strRow.TrimEnd().Split('\t');
                 // Columns beyond the maximum replicate count are ignored.
-                int i = Math.Min(MaxReplicateCount(), strValues.Length);
+                int i = Math.Min(MaxReplicateCount() - iCols, strValues.Length);
                 for (int j = 0; j < i; j++)  // for each column
                 {
                     TestSeriesDictionaryReplicate repl = null;

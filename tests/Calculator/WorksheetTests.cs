@@ -88,6 +88,23 @@ namespace Tests.Calculator
         }
 
         [Fact]
+        public void ControlRowFarFromTheMeanIsAnOutlier()
+        {
+            // Mean 17.5: the row 40 is 129 % off it, the rows 10 are 43 % off.
+            var calc = new ControlSampleCalculator(Sheet.Rows("10", "10", "10", "40"));
+            Assert.Equal(new[] { Color.Green, Color.Yellow }, new[] { calc.GetRowColor(0), calc.GetRowColor(3) });
+        }
+
+        [Fact]
+        public void PasteStopsAtTheLastReplicateColumn()
+        {
+            // A routine row takes 10 results, columns 0 to 9: pasting three from column 8 keeps two.
+            var calc = new RoutineSampleCalculator(new TestSeriesReplicateDictionary());
+            calc.PasteFromClipboard("1\t2\t3", 8, 0);
+            Assert.Equal(new[] { 8, 9 }, calc.TestSeriesDictionary.Row(0).Replicates.Keys.OrderBy(k => k));
+        }
+
+        [Fact]
         public void WorksheetCannotBeDroppedAsNull()
         {
             var calc = new ControlSampleCalculator(new TestSeriesReplicateDictionary());
