@@ -66,9 +66,10 @@ namespace SolmeRenCalculator
             }
             set
             {
-                // Used by deserialization. Each test is subscribed so that later Conc edits clear
-                // the cache.
-                _lstTests = new BindingList<Test>(value);
+                // Used by deserialization. The tests are copied into a list that can grow, and the
+                // list and each test are subscribed so that later changes clear the cache.
+                _lstTests = new BindingList<Test>(value.ToList());
+                _lstTests.ListChanged += new ListChangedEventHandler(TestSeries_ListChanged);
                 foreach (Test t in _lstTests)
                 {
                     t.PropertyChanged += new PropertyChangedEventHandler(t_PropertyChanged);

@@ -15,6 +15,7 @@ namespace SolmeRenCalculator
         /// Rows are keyed by row number. Row and Delete treat the keys as running from 0 without
         /// gaps.
         /// </summary>
+        [DataMemberAttribute]
         private IDictionary<int, TestSeriesDictionaryRow> _testRows;
 
         public TestSeriesDictionary()

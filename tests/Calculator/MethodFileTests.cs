@@ -52,5 +52,24 @@ namespace Tests.Calculator
             Assert.Equal(11.18034, rel.ExpandedUncertainty, 5);
             Assert.Equal(12.80625, abs.ExpandedUncertainty, 5);
         }
+
+        [Fact]
+        public void SeriesReadBackTakesMoreTests()
+        {
+            var series = ObjectCopier.Clone(new TestSeries("a", null));
+            series.Add(new Test(10));
+            Assert.Equal(1, series.Count);
+        }
+
+        [Fact]
+        public void SummaryRowsAreWrittenAndReadBack()
+        {
+            var row = new TestSeriesDictionaryRow();
+            row.SetValues("a", 3, 50, 48, 52, 4, null);
+            var tsd = new TestSeriesDictionary();
+            tsd.Add(0, row);
+            var read = ObjectCopier.Clone(tsd);
+            Assert.Equal(50, Assert.Single(read.Rows).Value.Avg);
+        }
     }
 }
