@@ -67,9 +67,7 @@ namespace SolmeRenCalculator
             }
             set
             {                
-                // The event name "OtherInfo" differs from the property name
-                // "AdditionalInformation".
-                CheckPropertyChanged("OtherInfo", ref _strOtherInfo, ref value);
+                CheckPropertyChanged("AdditionalInformation", ref _strOtherInfo, ref value);
             }
         }
 
@@ -172,8 +170,12 @@ namespace SolmeRenCalculator
             }
             set
             {
-                // The serializer sets the list through this setter. The handler is attached to the
-                // new list only when it is not null.
+                // The serializer sets the list through this setter. The handler leaves the old list
+                // and is attached to the new list only when it is not null.
+                if (_lstConcentrationLevels != null)
+                {
+                    _lstConcentrationLevels.ListChanged -= _lstConcentrationLevels_ListChanged;
+                }
                 _lstConcentrationLevels = value;
                 if (value != null)
                 {

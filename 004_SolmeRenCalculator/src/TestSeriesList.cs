@@ -111,9 +111,7 @@ namespace SolmeRenCalculator
 
             if (PropertyChanged != null)
             {
-                // The sender is passed through, so listeners may see the list rather than this
-                // object as the source.
-                PropertyChanged(sender, new PropertyChangedEventArgs("TestSeriesArray"));
+                PropertyChanged(this, new PropertyChangedEventArgs("TestSeriesArray"));
             }
         }
 

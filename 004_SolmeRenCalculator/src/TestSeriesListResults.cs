@@ -115,25 +115,18 @@ namespace SolmeRenCalculator
             get { return _iCount; }
             set { CheckPropertyChanged("Count", ref _iCount, ref value); }
         }
-        /// <summary>
-        /// Raises the change under the name First, not DateTimeFrom, so bindings on DateTimeFrom
-        /// see no notification.
-        /// </summary>
         [DataMember(Order = 10)]
         public DateTime? DateTimeFrom
         {
             get { return _datetimeFrom; }
-            set { CheckPropertyChanged("First", ref _datetimeFrom, ref value); }
+            set { CheckPropertyChanged("DateTimeFrom", ref _datetimeFrom, ref value); }
         }
 
-        /// <summary>
-        /// Raises the change under the name Last, not DateTimeTo.
-        /// </summary>
         [DataMember(Order = 11)]
         public DateTime?  DateTimeTo
         {
             get { return _datetimeTo; }
-            set { CheckPropertyChanged("Last", ref _datetimeTo, ref value); }
+            set { CheckPropertyChanged("DateTimeTo", ref _datetimeTo, ref value); }
         }
 
 
