@@ -77,12 +77,19 @@ namespace SolmeRenCalculator
 		public TestSeriesReplicateDictionary TestSeriesDictionary
 		{
 			get { return _testSeriesDictionary; }
-			set { _testSeriesDictionary = value; }
+			set
+			{
+				// A new series drops the calculator and the measured values of the old one.
+				_testSeriesDictionary = value;
+				_sampleManager = null;
+				if (value != null)
+					_testSeriesList_PropertyChanged(this, null);
+			}
 		}
 
 		/// <summary>
 		/// The calculator is created once around the dictionary as it is at that moment. Replacing
-		/// TestSeriesDictionary later does not reach an existing calculator.
+		/// TestSeriesDictionary drops it, so the next read builds it around the new one.
 		/// </summary>
 		private CrmSampleCalculator CrmSampleManager
 		{
@@ -131,8 +138,7 @@ namespace SolmeRenCalculator
 			}
 			set
 			{
-				// Raises the change event under a name that is not the property's own name.
-				CheckPropertyChanged("CertifiedConcDeviation", ref _dblCertConcSe, ref value);
+				CheckPropertyChanged("CertifiedConcSe", ref _dblCertConcSe, ref value);
 			}
 		}
 		/// <summary>

@@ -56,6 +56,15 @@ namespace Tests.Calculator
             Assert.Equal(11.66190, level.ExpandedUncertainty, 5);  // 2 sqrt(25 + 9)
         }
 
+        [Fact]
+        public void CrmWorksheetReplacedGivesTheNewResults()
+        {
+            var crm = new Crm(100, 2, Sheet.Rows("99", "103"), true);
+            Assert.Equal(101, crm.ResultConc, 9);
+            crm.TestSeriesDictionary = Sheet.Rows("104", "106", "108");
+            Assert.Equal(new double[] { 106, 2, 3 }, new[] { crm.ResultConc, crm.ResultAbsSd, crm.ResultN });
+        }
+
         public static IEnumerable<object[]> BiasOfTheOtherKind()
         {
             var recoveries = new RecoveryTestSeries(1, 1);
