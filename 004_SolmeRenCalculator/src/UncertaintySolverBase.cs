@@ -228,7 +228,9 @@ public abstract class UncertaintySolverBase : BaseNotifyPropertyChanged
         get { return _biasContributor; }
         set
         {
-            // The handler is attached but never removed from a previous contributor.
+            // The handler leaves the previous contributor before it is attached to the new one.
+            if (_biasContributor != null)
+                _biasContributor.BiasHasChanged -= new EventHandler(BiasChanged);
             _biasContributor = value;
             if (value!=null)
                 _biasContributor.BiasHasChanged += new EventHandler(BiasChanged);
