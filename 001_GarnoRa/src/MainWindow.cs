@@ -53,6 +53,8 @@ namespace GarnoRa
                 parametre.Substring(parametre.LastIndexOf('.')) == "." + Properties.Settings.Default.MUkitFileExtension)
             {                
                 OpenFile(parametre);
+                // A file that could not be read leaves no page, so the welcome page is shown.
+                if (_ctrlCurrentMain == null) InitWelcomePage();
             }
             else
             {
@@ -176,8 +178,9 @@ namespace GarnoRa
         }
 
         /// <summary>
-        /// Yes saves and then returns Yes, so callers go on even if the save dialog is cancelled;
-        /// only Cancel stops them. No changes gives No.
+        /// Yes saves and then returns Yes; a save that did not happen (its dialog cancelled, or
+        /// it failed) gives Cancel, as Cancel itself does, and stops the callers. No changes gives
+        /// No.
         /// </summary>
         private DialogResult SaveChangesFirst()
         {
@@ -185,6 +188,8 @@ namespace GarnoRa
             {
                 var result = MessageBox.Show(MessageResource.MessageDoYouWantToSaveTheChanges, Resource.Warning, MessageBoxButtons.YesNoCancel);
                 if (result == DialogResult.Yes) SaveDialog();
+                // Only a successful save clears the flag.
+                if (result == DialogResult.Yes && _blnMethodHasChanged) return DialogResult.Cancel;
                 return result;
             }
             return DialogResult.No;
@@ -269,7 +274,10 @@ namespace GarnoRa
         {
             // Hides the File menu first so it does not stay open behind the modal dialog.
             fileToolStripMenuItem.HideDropDown();
-            OpenDialog();
+            if (_ctrlCurrentMain is WelcomePage || SaveChangesFirst() != DialogResult.Cancel)
+            {
+                OpenDialog();
+            }
         }
 
         private void OpenDialog()
@@ -322,7 +330,11 @@ namespace GarnoRa
                 {
                     var fileName = GetFileName(file);
                     var button = new FileToolStripButton(fileName, file,
-                        (o,e) => { OpenFile(((FileToolStripButton)o).FilePath); });
+                        (o,e) =>
+                        {
+                            if (_ctrlCurrentMain is WelcomePage || SaveChangesFirst() != DialogResult.Cancel)
+                                OpenFile(((FileToolStripButton)o).FilePath);
+                        });
 
                     openToolStripMenuItem.DropDownItems.Add(button);
                 }                
@@ -363,9 +375,9 @@ namespace GarnoRa
             try
             {
                 var calculator = new DataContractSerializer(typeof(Method));
-                var fs = new FileStream(filePath, FileMode.Open);
-                Method method = (Method)calculator.ReadObject(fs);
-                fs.Close();
+                Method method;
+                using (var fs = new FileStream(filePath, FileMode.Open))
+                    method = (Method)calculator.ReadObject(fs);
 
                 AddToLatelyOpenedFiles(filePath);
 
@@ -426,9 +438,9 @@ namespace GarnoRa
             try
             {
                 var calculator = new DataContractSerializer(typeof(SolmeRenCalculatorVersion1.Method));
-                var fs = new FileStream(fileName, FileMode.Open);
-                var mukit1 = (SolmeRenCalculatorVersion1.Method)calculator.ReadObject(fs);
-                fs.Close();
+                SolmeRenCalculatorVersion1.Method mukit1;
+                using (var fs = new FileStream(fileName, FileMode.Open))
+                    mukit1 = (SolmeRenCalculatorVersion1.Method)calculator.ReadObject(fs);
 
                 // Version 1 files pass through the version 2 model, since only a 2-to-3
                 // conversion is used for the final form.
@@ -464,9 +476,9 @@ namespace GarnoRa
             try
             {
                 var calculator = new DataContractSerializer(typeof(SolmeRenCalculatorVersion2.Method));
-                var fs = new FileStream(fileName, FileMode.Open);
-                var mukit2 = (SolmeRenCalculatorVersion2.Method)calculator.ReadObject(fs);
-                fs.Close();
+                SolmeRenCalculatorVersion2.Method mukit2;
+                using (var fs = new FileStream(fileName, FileMode.Open))
+                    mukit2 = (SolmeRenCalculatorVersion2.Method)calculator.ReadObject(fs);
 
                 // Conversion happens straight away; the version 2 file is never written back.
                 var mukit3 = Components.Misc.ConvertToMUkit3Method(mukit2);

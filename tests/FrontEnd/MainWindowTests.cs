@@ -94,6 +94,44 @@ namespace Tests.FrontEnd
             Assert.Single(_window.Controls.OfType<WelcomePage>());
         }
 
+        /// <summary>
+        /// With unsaved changes, File > Open and a recent file ask to save first; Cancel keeps the
+        /// calculation.
+        /// </summary>
+        [Fact]
+        public void OpeningAnotherFileAsksToSaveTheChangesFirst()
+        {
+            Invoke("SaveFile", Path.Combine(_dir, "other." + Settings.Default.MUkitFileExtension), new Method { Name = "Other" });
+            _window.Show();
+            Find<Button>(Find<WelcomePage>(_window)).PerformClick();
+            var method = Find<MethodPage>(_window).Method;
+            method.Name = "Edited";
+
+            string caption = null;
+            Dialogs.Answer(DialogResult.Cancel, form => caption = form.Text);
+            Menu("openToolStripMenuItem").PerformClick();
+            Assert.Equal(GarnoRa.Resources.Resource.Warning, caption);
+
+            caption = null;
+            Dialogs.Answer(DialogResult.Cancel, form => caption = form.Text);
+            Menu("openToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Last().PerformClick();
+            Assert.Equal(GarnoRa.Resources.Resource.Warning, caption);
+            Assert.Same(method, Find<MethodPage>(_window).Method);
+        }
+
+        [Fact]
+        public void ClosingStaysOpenWhenTheSaveAskedForIsCancelled()
+        {
+            _window.Show();
+            Find<Button>(Find<WelcomePage>(_window)).PerformClick();
+            Find<MethodPage>(_window).Method.Name = "Unsaved";
+            // Yes to the prompt, then Cancel in the save dialog that follows.
+            Dialogs.Answer(DialogResult.Yes, prompt => Dialogs.Answer(DialogResult.Cancel));
+            _window.Close();
+            Assert.False(_window.IsDisposed);
+            Assert.True(_window.Visible);
+        }
+
         [Fact]
         public void ALanguageChosenInTheSettingsWindowRebuildsTheMethodPage()
         {
