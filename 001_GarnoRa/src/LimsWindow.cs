@@ -100,9 +100,10 @@ namespace GarnoRa
             catch (Exception e)
             {
                 MessageBox.Show(Resources.MessageResource.MessageErrorLoadingAnalysisFromLims + " " + e.Message, Resources.MessageResource.HeadingError);
-                // A failed analysis load closes the form from inside its constructor, after the
-                // message is shown.
-                Close();
+                // A failed analysis load closes the form as soon as it is shown, after the message
+                // is shown; closing it here, before it has a handle, would dispose it under the
+                // caller.
+                Load += delegate { Close(); };
             }
         }
 
@@ -113,7 +114,7 @@ namespace GarnoRa
 
         private void btnSelectAnalysis_Click(object sender, EventArgs e)
         {
-            if (dgAnalysis.SelectedRows == null)
+            if (dgAnalysis.SelectedRows.Count != 1)
             {
                 return;
             }
@@ -122,7 +123,10 @@ namespace GarnoRa
             aliLoadingAnalysis.Loading();
             aliLoadingAnalysis.Refresh();
             this.btnSelectAnalysis.Enabled = false;
-            backgroundWorker1.RunWorkerAsync();
+            // The selected analysis is read here, on the UI thread, and handed to the worker. The
+            // grid is bound to a BindingListView, so each row's DataBoundItem is an ObjectView
+            // wrapper and the Analysis is reached through Object.
+            backgroundWorker1.RunWorkerAsync(((ObjectView<Analysis>)dgAnalysis.SelectedRows[0].DataBoundItem).Object);
         }
 
         void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -133,6 +137,13 @@ namespace GarnoRa
             {
                 dgTests.DataSource = _testBindingListView;
                 tabPage2.Show();
+            }
+            else
+            {
+                // Nothing is rebound after a failed load, so the grid of an earlier load is
+                // emptied and the indicator stopped here.
+                dgTests.DataSource = null;
+                aliLoadingAnalysis.Stop();
             }
 
             UpdateFilter();
@@ -278,13 +289,10 @@ namespace GarnoRa
 
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Runs on the worker thread. It loads only when exactly one analysis row is selected;
-            // otherwise _testBindingListView keeps whatever it held before.
-            if (this.dgAnalysis.SelectedRows != null && this.dgAnalysis.SelectedRows.Count == 1)
+            // Runs on the worker thread, with the analysis selected when the button was clicked.
+            if (e.Argument != null)
             {
-                // The grid is bound to a BindingListView, so each row's DataBoundItem is an
-                // ObjectView wrapper and the Analysis is reached through Object.
-                Analysis anal = ((ObjectView<Analysis>)dgAnalysis.SelectedRows[0].DataBoundItem).Object;
+                Analysis anal = (Analysis)e.Argument;
                 try
                 {
                     _testBindingListView =

@@ -244,7 +244,13 @@ namespace GarnoRa
             {
                 _loadingF.Close();
             }
-            if (this != null && !this.IsDisposed)
+            // A window that could not be built (its settings unusable, say) is reported here:
+            // reading the result would throw the worker's error again.
+            if (e.Error != null)
+            {
+                MessageBox.Show(MessageResource.MessageErrorLoadingAnalysisFromLims + " " + e.Error.Message, MessageResource.HeadingError);
+            }
+            else if (this != null && !this.IsDisposed)
             {
                 LimsWindow limsWindow = (LimsWindow)e.Result;
 
@@ -255,6 +261,7 @@ namespace GarnoRa
                     // Shown modally on the UI thread; the selected tests come back through the two
                     // events subscribed above.
                     limsWindow.ShowDialog();
+                    limsWindow.Dispose();
                 }
             }
         }
@@ -297,6 +304,12 @@ namespace GarnoRa
             tsmPaste.Click += delegate(object s, EventArgs e)
             {
                 PasteFromClipboard();
+            };
+            // Cut: copies the selection, then empties it as the Delete key does.
+            tsmClear.Click += delegate(object s, EventArgs e)
+            {
+                CopyToClipboard();
+                dataGridView_KeyDown(dataGridView2, new KeyEventArgs(Keys.Delete));
             };
             
             cm.Items.Add(tsmCopy);
@@ -725,6 +738,7 @@ namespace GarnoRa
             SettingsWindow settingsWindow = new SettingsWindow();
             settingsWindow.AllowLanguageChange = false;
             settingsWindow.ShowDialog();
+            settingsWindow.Dispose();
         }
 
         private void numColumns_ValueChanged(object sender, EventArgs e)

@@ -227,6 +227,36 @@ namespace Tests.FrontEnd
             Assert.Equal(new[] { new[] { "3.015", "2.992", "3.031" } }, Rows(routine, 3));
         }
 
+        /// <summary>
+        /// An address without its scheme: the LIMS window cannot be built, and the error is shown.
+        /// </summary>
+        [Fact]
+        public void AnUnusableLimsAddressShowsTheError()
+        {
+            UseWebService("secret", false);
+            Settings.Default.LIMSWSUrl = Settings.Default.LIMSWSUrl.Substring("http://".Length);
+            Form shown = Import(OpenWorksheet(false), "Pb");
+            Assert.Equal(MessageResource.HeadingError, shown.Text);
+        }
+
+        /// <summary>
+        /// A window whose analyses could not be loaded shows the error, then closes as soon as it
+        /// is shown.
+        /// </summary>
+        [Fact]
+        public void AWindowWithoutAnalysesClosesWhenShown()
+        {
+            UseWebService("secret", false);
+            string caption = null;
+            Dialogs.Answer(DialogResult.OK, f => caption = f.Text);
+            using (var limsWindow = new LimsWindow(false, new UncertaintySolver()))
+            {
+                limsWindow.ShowDialog();
+                Assert.False(limsWindow.Visible);
+            }
+            Assert.Equal(MessageResource.HeadingError, caption);
+        }
+
         [Theory]
         [InlineData("wrong", true)]
         [InlineData("secret", false)]
