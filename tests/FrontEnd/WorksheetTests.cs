@@ -261,6 +261,27 @@ namespace Tests.FrontEnd
                 Assert.Empty(Get<TestSeriesReplicateDictionary>(sheet, "_tsd").ValidRows));
         }
 
+        /// <summary>
+        /// A row replaced in a TestSeriesArray, or set again, and then filled: only the row in the
+        /// array turns finished, once.
+        /// </summary>
+        [Fact]
+        public void ReplacedRowsOfATestSeriesArrayNoLongerMoveRows()
+        {
+            var array = new GarnoRa.WorksheetWindows.TestSeriesArray(2, 1);
+            var replaced = (GarnoRa.WorksheetWindows.UnfinishedTestSeries)array[0];
+            var row = new GarnoRa.WorksheetWindows.UnfinishedTestSeries(2);
+            array[0] = row;
+            array[0] = row;
+            replaced[0] = "1";
+            replaced[1] = "2";
+            row[0] = "3";
+            row[1] = "4";
+            Assert.Equal(1, array.Rows);
+            Assert.IsType<GarnoRa.WorksheetWindows.TestSeriesOrResult>(array[0]);
+            Assert.Equal("4", array[0][1]);
+        }
+
         [Fact]
         public void NonNumericCellIsMarkedAndKeepsOkDisabled()
         {

@@ -204,6 +204,12 @@ namespace GarnoRa.WorksheetWindows
                 // are.
                 if (value.Count > _iReplicates) value.Count = _iReplicates;
 
+                // The row replaced (or the same row set again) stops reporting to this array, so
+                // only the row now in the list is handled, once.
+                if (_lstTswu[i] is UnfinishedTestSeries)
+                    (_lstTswu[i] as UnfinishedTestSeries).TestSeriesFinishedEvent -= uts_TestSeriesFinishedEvent;
+                else
+                    (_lstTswu[i] as TestSeriesOrResult).TestSeriesUnfinishedEvent -= tsor_TestSeriesUnfinishedEvent;
                 _lstTswu[i] = value;
                 // Any value that is not an UnfinishedTestSeries is cast to TestSeriesOrResult, so
                 // it must be one of the two types.
@@ -230,6 +236,7 @@ namespace GarnoRa.WorksheetWindows
             int index = _lstTswu.IndexOf(uts);
             _lstTswu.Insert(index, tsor);
             _lstTswu.Remove(uts);
+            uts.TestSeriesFinishedEvent -= uts_TestSeriesFinishedEvent;
             // Reported as ItemAdded so that listeners refresh just that one row.
             TestSeriesArrayChanged(
                 new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemAdded, index));
@@ -242,6 +249,7 @@ namespace GarnoRa.WorksheetWindows
             int index = _lstTswu.IndexOf(tsor);
             _lstTswu.Insert(index, uts);
             _lstTswu.Remove(tsor);
+            tsor.TestSeriesUnfinishedEvent -= tsor_TestSeriesUnfinishedEvent;
             TestSeriesArrayChanged(
                 new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemAdded, index));        
         }
