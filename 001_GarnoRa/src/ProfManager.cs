@@ -60,13 +60,16 @@ namespace GarnoRa
             catch (Exception ex)
             {
                 MessageBox.Show(MessageResource.MessageErrorLoadingInterlaboratoryComparisons + " " + ex.Message, MessageResource.HeadingError);
-                this.Close();
+                // Closed once shown: closing before the form has a handle would dispose it under
+                // the caller.
+                Load += delegate { this.Close(); };
             }
         }
 
         /// <summary>
         /// Always replaces the list with a new one. An absent file leaves it empty, and a read
-        /// failure propagates to the constructor, which shows the error and closes the form.
+        /// failure propagates to the constructor, which shows the error and closes the form once it
+        /// is shown.
         /// </summary>
         private void TryToGetFromDbFile() 
         {
@@ -76,9 +79,9 @@ namespace GarnoRa
                 try
                 {
                     DataContractSerializer serializer = new DataContractSerializer(typeof(InterlaboratoryComparison[]));
-                    FileStream stream = new FileStream(FILEPATH, FileMode.Open);
-                    InterlaboratoryComparison[] array = (InterlaboratoryComparison[])(serializer.ReadObject(stream));
-                    stream.Close();
+                    InterlaboratoryComparison[] array;
+                    using (FileStream stream = new FileStream(FILEPATH, FileMode.Open))
+                        array = (InterlaboratoryComparison[])(serializer.ReadObject(stream));
 
                     foreach (InterlaboratoryComparison ilc in array)
                     {
@@ -364,9 +367,8 @@ namespace GarnoRa
                 DataContractSerializer serializer = new DataContractSerializer(typeof(InterlaboratoryComparison[]));
                 // FileMode.Create truncates any existing library before the write. Errors are
                 // shown here and are not rethrown, so callers continue either way.
-                FileStream stream = new FileStream(FILEPATH, FileMode.Create);
-                serializer.WriteObject(stream, interlaboratoryComparisons);
-                stream.Close();
+                using (FileStream stream = new FileStream(FILEPATH, FileMode.Create))
+                    serializer.WriteObject(stream, interlaboratoryComparisons);
             }
             catch (Exception ex)
             {

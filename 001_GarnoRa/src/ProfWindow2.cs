@@ -65,9 +65,10 @@ namespace GarnoRa
             catch (Exception ex)
             {
                 // Any load failure, including a file the serializer cannot read, ends in a message
-                // and closes the dialog rather than showing an empty list.
+                // and closes the dialog as soon as it is shown rather than showing an empty list;
+                // closing it here, before it has a handle, would dispose it under the caller.
                 MessageBox.Show(MessageResource.MessageErrorLoadingInterlaboratoryComparisons + " " + ex.Message, MessageResource.HeadingError);
-                Close();
+                Load += delegate { Close(); };
             }
         }
 
@@ -80,9 +81,9 @@ namespace GarnoRa
                 {
                     DataContractSerializer ser = new DataContractSerializer(typeof(InterlaboratoryComparison[]));
 
-                    FileStream test = new FileStream(FILEPATH, FileMode.Open);
-                    InterlaboratoryComparison[] tests = (InterlaboratoryComparison[])ser.ReadObject(test);
-                    test.Close();
+                    InterlaboratoryComparison[] tests;
+                    using (FileStream test = new FileStream(FILEPATH, FileMode.Open))
+                        tests = (InterlaboratoryComparison[])ser.ReadObject(test);
 
                     foreach (InterlaboratoryComparison ilc in tests)
                     {

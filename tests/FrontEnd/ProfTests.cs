@@ -139,6 +139,20 @@ namespace Tests.FrontEnd
             }
         }
 
+        [Fact]
+        public void AnUnreadableLibraryShowsTheErrorAndTheWindowClosesWhenShown()
+        {
+            File.WriteAllText(Library, "not a library");
+            string caption = null;
+            Dialogs.Answer(DialogResult.OK, f => caption = f.Text);
+            using (var window = new ProfWindow2(false, null))
+            {
+                window.ShowDialog();
+                Assert.False(window.Visible);
+            }
+            Assert.Equal(MessageResource.HeadingError, caption);
+        }
+
         /// <summary>
         /// A relative level lists every comparison but the absolute one without a consensus value;
         /// an absolute level in mg/l lists those in mg/l but the relative one without a consensus
