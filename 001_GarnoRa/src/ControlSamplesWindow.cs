@@ -77,7 +77,7 @@ namespace GarnoRa
             try
             {
                 int n = _sampleCalculator.ValidRows().Count;
-                // With no valid rows the outputs, chart and Valid flag are left as they were.
+                // With no valid rows the outputs and chart are emptied and the window is invalid.
                 if (n > 0)
                 {
                     if (_useAbsoluteValues)
@@ -96,6 +96,15 @@ namespace GarnoRa
 
                     DrawChart(_sampleCalculator);
                     this.Valid = true;
+                    errorProvider2.SetError(outN, "");
+                }
+                else
+                {
+                    outSd.DoubleValue = outConc.DoubleValue = null;
+                    outN.IntegerValue = null;
+                    foreach (Series s in chrtX.Series) s.Points.Clear();
+                    chrtX.ChartAreas[0].AxisY.StripLines.Clear();
+                    this.Valid = false;
                 }
             }
             catch (Exception exc)
@@ -146,9 +155,9 @@ namespace GarnoRa
                 {
                     if (!r.IsValid)
                     {
-                        // Invalid rows are drawn at the average, which is the raw average even in
-                        // percent mode, not at their own value.
-                        DataPoint p = new DataPoint(j, avg);
+                        // Invalid rows are drawn at the average, which is 0 % in percent mode, not
+                        // at their own value.
+                        DataPoint p = new DataPoint(j, 0);
                         p.Tag = j;
                         chrtX.Series[3].Points.Add(p);
 

@@ -178,8 +178,8 @@ namespace GarnoRa
                 SampleCalculator sampleCalculator = GetSampleCalculator();
                 int rows = sampleCalculator.ValidRows().Count;
 
-                // With no valid rows the outputs, Valid and the error marker keep their previous
-                // values.
+                // With no valid rows the outputs and chart are emptied and the sheet is invalid; the
+                // error marker keeps its previous value.
                 if (rows > 0)
                 {
                     outReplicateSeries.IntegerValue = rows;
@@ -202,6 +202,13 @@ namespace GarnoRa
                     Valid = true;
                     errorProvider1.Clear();
 
+                    DrawChart(sampleCalculator);
+                }
+                else
+                {
+                    outReplicateSeries.IntegerValue = null;
+                    outMeanRange.DoubleValue = outSd.DoubleValue = outSpooled.DoubleValue = null;
+                    Valid = false;
                     DrawChart(sampleCalculator);
                 }
             }
@@ -239,8 +246,8 @@ namespace GarnoRa
 
             //Which is which point will be drawn
             ICollection<TestSeriesReplicateDictionaryRow> dataRows = sampleManager.ValidRows();
-            // The tag is a 1-based count of plotted points, not of all rows; FocusDataPoint
-            // subtracts 1 to turn it back into a row index.
+            // The tag is a 1-based count of the valid rows, whether or not a row gets a point;
+            // FocusDataPoint subtracts 1 to turn it back into a row index.
             int cont = 1;
             double minX = double.MaxValue;
 
@@ -292,7 +299,7 @@ namespace GarnoRa
                 {
                     double? srValue = row.Sd;
 
-                    // Rows with no deviation or a NaN one get no point and do not advance the tag
+                    // Rows with no deviation or a NaN one get no point but still advance the tag
                     // count.
                     if (srValue != null && !Double.IsNaN(srValue.Value))
                     {
@@ -309,8 +316,8 @@ namespace GarnoRa
                         }
 
                         minX = Math.Min(minX, row.Avg);
-                        cont++;
                     }
+                    cont++;
                 }
             }
             else if (drpRType.SelectedIndex == 3) //Sr%
@@ -334,8 +341,8 @@ namespace GarnoRa
                         }
 
                         minX = Math.Min(minX, row.Avg);
-                        cont++;
                     }
+                    cont++;
                 }
             }
 

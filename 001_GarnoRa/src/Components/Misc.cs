@@ -51,10 +51,10 @@ namespace GarnoRa.Components
 					throw new ArgumentOutOfRangeException("name", "Image not found: " + name);
 				}
 
-				// The image is created while the stream is still open, and the stream is disposed
-				// on return. GDI+ can need the source stream for the lifetime of an Image, so some
-				// formats may fail when the image is used later.
-				return Image.FromStream(s);
+				// GDI+ can need the source stream for the lifetime of an Image, and the stream is
+				// disposed on return, so a copy that does not depend on it is returned.
+				using (Image image = Image.FromStream(s))
+					return new Bitmap(image);
 			}
 		}
 
