@@ -276,10 +276,12 @@ namespace GarnoRa
         protected virtual void OpenWorksheet()
         {
             SampleCalculator cSampleCalc = UncertaintySolver.ControlSampleManager.Calculator;
-            ControlSamplesWindow controlSamplesWindow = new ControlSamplesWindow(UncertaintySolver, cSampleCalc, _useAbsoluteValues);
-            controlSamplesWindow.SampleSeriesCreated += new ControlSamplesWindow.CreatedControlSampleSeries(controlSampleWindow_SampleSeriesCreated);
-            // Modal. The SampleSeriesCreated handler runs before this call returns.
-            controlSamplesWindow.ShowDialog();
+            using (ControlSamplesWindow controlSamplesWindow = new ControlSamplesWindow(UncertaintySolver, cSampleCalc, _useAbsoluteValues))
+            {
+                controlSamplesWindow.SampleSeriesCreated += new ControlSamplesWindow.CreatedControlSampleSeries(controlSampleWindow_SampleSeriesCreated);
+                // Modal. The SampleSeriesCreated handler runs before this call returns.
+                controlSamplesWindow.ShowDialog();
+            }
         }
 		
 		protected void controlSampleWindow_SampleSeriesCreated(TestSeriesReplicateDictionary testSeriesDictionary)

@@ -441,9 +441,11 @@ namespace GarnoRa
 
             cal.TestSeriesDictionary = tsd;
 
-            CrmWindow control = new CrmWindow(UncertaintySolver, cal, _useAbsoluteValues);
-            control.SampleSeriesCreated += new ControlSamplesWindow.CreatedControlSampleSeries(controlSamplesWindow_SampleSeriesCreated);
-            control.ShowDialog();
+            using (CrmWindow control = new CrmWindow(UncertaintySolver, cal, _useAbsoluteValues))
+            {
+                control.SampleSeriesCreated += new ControlSamplesWindow.CreatedControlSampleSeries(controlSamplesWindow_SampleSeriesCreated);
+                control.ShowDialog();
+            }
         }
 
         protected void controlSamplesWindow_SampleSeriesCreated(TestSeriesReplicateDictionary testSeriesDictionary)

@@ -429,9 +429,11 @@ namespace GarnoRa
         {
             // The unit is passed only in absolute mode. In relative mode null is passed together
             // with the false flag.
-            ProfWindow2 profWindow = new ProfWindow2(UncertaintySolver.IsAbsolute, UncertaintySolver.IsAbsolute ? UncertaintySolver.Unit : null);
-            profWindow.InterLabComparisonsSelected += new ProfWindow2.BringingInterLabComparisons(profWindow_InterLabComparisonsSelected);
-            profWindow.ShowDialog();
+            using (ProfWindow2 profWindow = new ProfWindow2(UncertaintySolver.IsAbsolute, UncertaintySolver.IsAbsolute ? UncertaintySolver.Unit : null))
+            {
+                profWindow.InterLabComparisonsSelected += new ProfWindow2.BringingInterLabComparisons(profWindow_InterLabComparisonsSelected);
+                profWindow.ShowDialog();
+            }
         }
 
         /// <summary>

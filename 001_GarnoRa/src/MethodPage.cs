@@ -177,9 +177,11 @@ namespace GarnoRa
             // method's data.
             uSolver.Method = _method;
             // Lager vindu for å legge til nytt konsentrasjonsnivå.
-            var clw = new ConcentrationLevelWindow(_method, uSolver);
-            clw.ExitConcentrationWindow += clw_ExitConcentrationWindow;
-            clw.ShowDialog();
+            using (var clw = new ConcentrationLevelWindow(_method, uSolver))
+            {
+                clw.ExitConcentrationWindow += clw_ExitConcentrationWindow;
+                clw.ShowDialog();
+            }
         }
 
         public Method Method
@@ -259,9 +261,11 @@ namespace GarnoRa
             _ucBeingEdited = ((Equin.ApplicationFramework.ObjectView<UncertaintySolverFormatter>)dataGridView1.SelectedRows[0].DataBoundItem).Object.UncertaintySolver;
             _ucBeingEdited.Method = _method;
             // Lager vindu for å legge til nytt konsentrasjonsnivå.
-            var clw = new ConcentrationLevelWindow(_method, _ucBeingEdited);
-            clw.ExitConcentrationWindow += clw_ExitConcentrationWindow;
-            clw.ShowDialog();
+            using (var clw = new ConcentrationLevelWindow(_method, _ucBeingEdited))
+            {
+                clw.ExitConcentrationWindow += clw_ExitConcentrationWindow;
+                clw.ShowDialog();
+            }
         }
 
         #region Valideringsvindu
@@ -300,8 +304,10 @@ namespace GarnoRa
 
         private void buttonStyled1_Click(object sender, EventArgs e)
         {
-            var rw = new ReportHtml.ReportWindow(_method);
-            rw.ShowDialog();
+            using (var rw = new ReportHtml.ReportWindow(_method))
+            {
+                rw.ShowDialog();
+            }
         }
 
         private void dataGridView1_SelectionChanged(object sender, EventArgs e)
@@ -382,9 +388,11 @@ namespace GarnoRa
             var uSolver = new UncertaintySolverAbsolute();
             uSolver.Method = _method;
             // Lager vindu for å legge til nytt konsentrasjonsnivå.
-            var clw = new ConcentrationLevelWindow(_method, uSolver);
-            clw.ExitConcentrationWindow += clw_ExitConcentrationWindow;
-            clw.ShowDialog();
+            using (var clw = new ConcentrationLevelWindow(_method, uSolver))
+            {
+                clw.ExitConcentrationWindow += clw_ExitConcentrationWindow;
+                clw.ShowDialog();
+            }
         }
 
         protected override void Dispose(bool disposing)

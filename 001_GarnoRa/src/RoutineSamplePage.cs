@@ -111,8 +111,10 @@ namespace GarnoRa
 
         private void btnbringFromLims_Click(object sender, EventArgs e)
         {
-            var lW = new LimsWindow(false, UncertaintySolver);
-            lW.ShowDialog();
+            using (var lW = new LimsWindow(false, UncertaintySolver))
+            {
+                lW.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -363,9 +365,11 @@ namespace GarnoRa
         {
             var sampleCalculator = UncertaintySolver.RoutineSampleManager.Calculator;
             
-            var replicateSamplesWindow = new RoutineSamplesWindow(UncertaintySolver, sampleCalculator, _useAbsoluteValues);
-            replicateSamplesWindow.SampleSeriesCreated += routineSamplesWindow_SampleSeriesCreated;
-            replicateSamplesWindow.ShowDialog();
+            using (var replicateSamplesWindow = new RoutineSamplesWindow(UncertaintySolver, sampleCalculator, _useAbsoluteValues))
+            {
+                replicateSamplesWindow.SampleSeriesCreated += routineSamplesWindow_SampleSeriesCreated;
+                replicateSamplesWindow.ShowDialog();
+            }
         }
 
         /// <summary>

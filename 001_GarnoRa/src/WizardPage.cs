@@ -371,11 +371,13 @@ namespace GarnoRa
 
         private void btnSettings_Click(object sender, EventArgs e)
         {
-            SettingsWindow sw = new SettingsWindow();
-            // Language changes are blocked here; the UI culture is set only once at startup.
-            sw.AllowLanguageChange = false;
-            sw.FormClosed += new FormClosedEventHandler(sw_FormClosed);
-            sw.ShowDialog();
+            using (SettingsWindow sw = new SettingsWindow())
+            {
+                // Language changes are blocked here; the UI culture is set only once at startup.
+                sw.AllowLanguageChange = false;
+                sw.FormClosed += new FormClosedEventHandler(sw_FormClosed);
+                sw.ShowDialog();
+            }
         }
         private void sw_FormClosed(object sender, FormClosedEventArgs e)
         {
