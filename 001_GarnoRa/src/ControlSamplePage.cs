@@ -291,8 +291,12 @@ namespace GarnoRa
 			{	
 				UncertaintySolver.ControlSampleManager.Calculator.TestSeriesDictionary = testSeriesDictionary;
 				
-				// Bind values to interface
+				// Bind values to interface. As in the constructor, the change handlers wait until
+				// every field is filled; the filled fields are then written back once.
+				_blnSetUp = true;
 				BindControlDictionary();
+				_blnSetUp = false;
+				BindToControlSamples(false);
 			}
 		}
 

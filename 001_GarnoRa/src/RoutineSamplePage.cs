@@ -105,7 +105,12 @@ namespace GarnoRa
             if (testSeriesDictionary != null)
             {
                 UncertaintySolver.RoutineSampleManager.Calculator.TestSeriesDictionary = testSeriesDictionary;
+                // As in the constructor, the change handlers wait until every field is filled; the
+                // filled fields are then written back once.
+                _blnSetUp = true;
                 BindReplicateDictionary();
+                _blnSetUp = false;
+                BindToReplicateSamples(false);
             }            
         }
 
@@ -202,7 +207,7 @@ namespace GarnoRa
                     inpRN.IntegerValue = wC.ValidRows().Count;
                     inpRConcMin.DoubleValue = Math.Round(wC.AvgMin, 5);
                     inpRMaxConc.DoubleValue = Math.Round(wC.AvgMax, 5);
-                    inpRReplicateN.IntegerValue = rS.ReplicateCount;
+                    inpRReplicateN.IntegerValue = wC.TestSeriesDictionary.ReplicatesMax;
                 }
                 
                 // Valid worksheet rows lock the numeric fields and any stored dates. Without them,

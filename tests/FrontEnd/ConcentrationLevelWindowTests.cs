@@ -43,6 +43,20 @@ namespace Tests.FrontEnd
             cb.SelectedItem = cb.Items.Cast<ListItem<T>>().First(li => li.BindedObject.Equals(value));
         }
 
+        /// <summary>
+        /// Pastes rows into the worksheet that the shown page's button opens, and closes it with OK.
+        /// </summary>
+        static void Paste(Form w, string button, string rows)
+        {
+            Dialogs.Answer(DialogResult.Cancel, sheet =>
+            {
+                Clipboard.SetText(rows);
+                Find<Button>(sheet, "btnPasteFromExcel").PerformClick();
+                Find<Button>(sheet, "btnOk").PerformClick();
+            });
+            Click(w, button);
+        }
+
         ConcentrationLevelWindow Open(UncertaintySolverBase uS)
         {
             _exited = false;
@@ -110,6 +124,30 @@ namespace Tests.FrontEnd
             Assert.Same(uS, _result);
             Assert.False(uS.IsReady);
             Assert.Equal(3, uS.ControlSampleManager.Sd);
+        }
+
+        /// <summary>
+        /// Duplicates, then triplicates: 2 % and 3 % at means 10 and 20, pooled
+        /// sqrt((2² · 2 + 3² · 2) / (6 - 2)) = sqrt 6.5 %.
+        /// </summary>
+        [Fact]
+        public void ChangedReplicateWorksheetGivesItsFiguresToThePageAndTheLevel()
+        {
+            var uS = new UncertaintySolver();
+            var w = Open(uS);
+            Choose(w, "drpReprod", ReproducibilityTypes.ControlSamplesAndReplicateSamples);
+            Choose(w, "drpMethodAndLab", BiasTypes.Crm);
+            Click(w, "btnNext");
+            Type(w, "inpCSSd", "3");
+            Click(w, "btnNext");
+            Paste(w, "btnBringReplicates", "9.8\t10.2\r\n19.4\t20.6\r\n");
+            Assert.Equal(2, Find<InputField>(Shown(w), "inpRReplicateN").IntegerValue);
+            Paste(w, "btnBringReplicates", "9.8\t10.2\t10\r\n19.4\t20.6\t20\r\n");
+            Assert.Equal(3, Find<InputField>(Shown(w), "inpRReplicateN").IntegerValue);
+            Assert.Equal(2.54951, Find<InputField>(Shown(w), "inpRSd").DoubleValue);
+            Assert.Equal(3, uS.RoutineSampleManager.ReplicateCount);
+            Assert.Equal(2.54951, uS.RoutineSampleManager.SdPooled);
+            w.Close();
         }
 
         [Fact]
