@@ -132,15 +132,15 @@ namespace GarnoRa
             var rS = UncertaintySolver.RoutineSampleManager;
             SampleCalculator wC;
             
-            if (rS.AbsSdPooled.HasValue && !double.IsNaN(rS.AbsSdPooled.Value))
+            if (_useAbsoluteValues && rS.AbsSdPooled.HasValue && !double.IsNaN(rS.AbsSdPooled.Value))
             {
                 rS.AbsSdPooled = Math.Round(rS.AbsSdPooled.Value, 5);
                 inpRSd.DoubleValue = rS.AbsSdPooled;
             }
 
-            // Runs after the absolute block, so when both SdPooled and AbsSdPooled are set, the
-            // relative value is the one shown.
-            if (rS.SdPooled.HasValue && !double.IsNaN(rS.SdPooled.Value))
+            // Only the deviation of the page's mode is shown, so when both SdPooled and AbsSdPooled
+            // are set, the other one does not take the field.
+            if (!_useAbsoluteValues && rS.SdPooled.HasValue && !double.IsNaN(rS.SdPooled.Value))
             {
                 rS.SdPooled = Math.Round(rS.SdPooled.Value, 5);
                 inpRSd.DoubleValue = rS.SdPooled;

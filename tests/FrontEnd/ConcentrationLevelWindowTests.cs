@@ -150,6 +150,33 @@ namespace Tests.FrontEnd
             w.Close();
         }
 
+        /// <summary>
+        /// An absolute level whose replicate worksheet of duplicates (pooled sqrt 0.4 mg/l, or
+        /// sqrt 13 %) was deleted shows the absolute figure again when edited.
+        /// </summary>
+        [Fact]
+        public void EditedAbsoluteLevelShowsItsAbsolutePooledSd()
+        {
+            var level = new UncertaintySolverAbsolute();
+            var w = Open(level);
+            Choose(w, "drpReprod", ReproducibilityTypes.ControlSamplesAndReplicateSamples);
+            Choose(w, "drpMethodAndLab", BiasTypes.Crm);
+            Click(w, "btnNext");
+            Type(w, "inpCSSd", "0.4");
+            Click(w, "btnNext");
+            Paste(w, "btnBringReplicates", "9.8\t10.2\r\n19.4\t20.6\r\n");
+            Click(w, "btnDeleteWorksheet");
+            Assert.Equal(0.63246, Find<InputField>(Shown(w), "inpRSd").DoubleValue);
+            Click(w, "btnSaveCL");
+            _method.ConcentrationLevels.Add(level);
+
+            w = Open(level);
+            Click(w, "btnNext");
+            Click(w, "btnNext");
+            Assert.Equal(0.63246, Find<InputField>(Shown(w), "inpRSd").DoubleValue);
+            w.Close();
+        }
+
         [Fact]
         public void CancelHandsBackNull()
         {
