@@ -38,8 +38,8 @@ namespace GarnoRa
             _tsd = uS.CrmSampleManager.Calculator.TestSeriesDictionary;
 
             inpCertConc.Unit = inpMeasuredConc.Unit = UncertaintySolver.Unit;
-            dgCrms.Columns[0].Name += " (" + UncertaintySolver.Unit + ")";
-            dgCrms.Columns[2].Name += " (" + UncertaintySolver.Unit + ")";
+            dgCrms.Columns[0].HeaderText += " (" + UncertaintySolver.Unit + ")";
+            dgCrms.Columns[2].HeaderText += " (" + UncertaintySolver.Unit + ")";
 
             // Reuses the series already held by the solver so that earlier entries come back when
             // the page is rebuilt. It is assigned back to the solver below, so the solver and the
@@ -87,8 +87,10 @@ namespace GarnoRa
                 inpMeasuredConcSd.Focus();
 
                 // Starts the page in manual mode, with the shared calculator holding an empty
-                // dictionary.
+                // dictionary. A worksheet left from an entry that was never added goes too, so Add
+                // takes the typed values.
                 this.UnSetBindedMode();
+                _tsd = null;
 
                 CheckValidity();
             }
@@ -149,7 +151,7 @@ namespace GarnoRa
             SampleCalculator calc = UncertaintySolver.CrmSampleManager.Calculator;
 
             // Only the calculator's dictionary is reset here. The page's _tsd field is left alone,
-            // and Empty clears it separately.
+            // and Empty, Delete worksheet and the page's Load clear it separately.
             calc.TestSeriesDictionary = new TestSeriesReplicateDictionary();
 
             inpMeasuredConcSd.Enabled = true;
@@ -221,7 +223,7 @@ namespace GarnoRa
 
         private void dgCrms_SelectionChanged(object sender, EventArgs e)
         {
-            btnEdit.Enabled = btnRemove.Enabled = (dgCrms.SelectedRows != null);
+            btnEdit.Enabled = btnRemove.Enabled = (dgCrms.SelectedRows != null && dgCrms.SelectedRows.Count > 0);
         }
 
         private void Crms_ListChanged(object sender, ListChangedEventArgs e)

@@ -177,6 +177,21 @@ namespace Tests.FrontEnd
             w.Close();
         }
 
+        /// <summary>
+        /// A level saved while its CRM step held a worksheet that no CRM was made from: the step
+        /// opens for typing, and the CRM takes the typed values (s 4 %, not the worksheet's 2 %).
+        /// </summary>
+        [Fact]
+        public void TypedCrmLeavesAWorksheetNoCrmWasMadeFrom()
+        {
+            var uS = new UncertaintySolver();
+            Calculator.Sheet.Fill(uS.CrmSampleManager.Calculator.TestSeriesDictionary, "49", "51", "50");
+            EnterControlSamplesAndCrm(uS).Close();
+            var crm = ((CrmSeries)uS.BiasContributor).Single();
+            Assert.Equal(4, crm.ResultSd);
+            Assert.Equal(10.3, crm.ResultConc);
+        }
+
         [Fact]
         public void CancelHandsBackNull()
         {
