@@ -163,7 +163,18 @@ namespace GarnoRa
         /// </summary>
         protected void SetPath()
         {
+            // The labels of the previous path are released with the fonts made for them; the
+            // designer's placeholder label has no font of its own.
+            var oldPath = new List<Control>();
+            foreach (Control c in flowLayoutPanel6001.Controls)
+                oldPath.Add(c);
             flowLayoutPanel6001.Controls.Clear();
+            foreach (Control c in oldPath)
+            {
+                c.Dispose();
+                if (c != label9001)
+                    c.Font.Dispose();
+            }
             int i = 0;
             foreach (WizardPage wp in Wizard.Pages)
             {

@@ -193,6 +193,20 @@ namespace Tests.FrontEnd
         }
 
         [Fact]
+        public void RebuiltPathReleasesItsOldLabels()
+        {
+            var w = Open(new UncertaintySolver());
+            Choose(w, "drpReprod", ReproducibilityTypes.ControlSamples);
+            Choose(w, "drpMethodAndLab", BiasTypes.Crm);
+            Click(w, "btnNext");
+            var oldPath = Find<FlowLayoutPanel>(Shown(w), "flowLayoutPanel6001").Controls.Cast<Control>().ToList();
+            Type(w, "inpCSSd", "3");
+            Assert.NotEmpty(oldPath);
+            Assert.All(oldPath, c => Assert.True(c.IsDisposed));
+            w.Close();
+        }
+
+        [Fact]
         public void CancelHandsBackNull()
         {
             var w = Open(new UncertaintySolver());
