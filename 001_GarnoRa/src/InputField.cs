@@ -13,6 +13,7 @@ namespace GarnoRa
         private Boolean _blnChangeTextWithoutErrorNote;
         private Boolean _blnCompulsory;
         private UpdateInputFieldWithNewValue _uifwnv;
+        private INotifyPropertyChanged _boundObject;
 
         public delegate object UpdateInputFieldWithNewValue();
 
@@ -114,15 +115,16 @@ namespace GarnoRa
         }
 
         /// <summary>
-        /// The subscription is only made when both arguments are non-null. UnBind clears the
-        /// delegate but keeps the handler attached to obj, which then returns at once on the null
-        /// check.
+        /// The subscription is only made when both arguments are non-null. A new Bind first undoes
+        /// the previous one, and UnBind detaches the handler from the bound object.
         /// </summary>
         public void Bind(System.ComponentModel.INotifyPropertyChanged obj, UpdateInputFieldWithNewValue uifwnv)
         {
             if (obj != null && uifwnv != null)
             {
+                UnBind();
                 _uifwnv = uifwnv;
+                _boundObject = obj;
                 obj.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(obj_PropertyChanged);
             }
         }
@@ -172,6 +174,9 @@ namespace GarnoRa
 
         public void UnBind()
         {
+            if (_boundObject != null)
+                _boundObject.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(obj_PropertyChanged);
+            _boundObject = null;
             _uifwnv = null;
         }
 

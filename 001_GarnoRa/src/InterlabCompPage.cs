@@ -153,7 +153,7 @@ namespace GarnoRa
         private void dgComparisons_SelectionChanged(object sender, EventArgs e)
         {
             // Edit and Remove follow the grid selection.
-            btnEdit.Enabled = btnRemove.Enabled = dgComparisons.SelectedRows != null;
+            btnEdit.Enabled = btnRemove.Enabled = dgComparisons.SelectedRows != null && dgComparisons.SelectedRows.Count > 0;
         }
 
         void InterlabComps_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)

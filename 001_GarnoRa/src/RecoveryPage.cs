@@ -153,6 +153,13 @@ namespace GarnoRa
                 foreach (DataGridViewRow dgvr in dataGridView1.SelectedRows)
                 {
                     RecoveryTest rt = ((ObjectView<RecoveryTest>)dgvr.DataBoundItem).Object;
+                    // Removing the test being edited leaves edit mode, so a later Add makes a new
+                    // test of the input instead of changing the removed one.
+                    if (rt == _rtEdited)
+                    {
+                        _rtEdited = null;
+                        btnAdd.Text = Resource.Add;
+                    }
                     _rts.RecoveryTests.Remove(rt);
                 }
             }
