@@ -105,14 +105,21 @@ namespace GarnoRa
             if (testSeriesDictionary != null)
             {
                 UncertaintySolver.RoutineSampleManager.Calculator.TestSeriesDictionary = testSeriesDictionary;
+                // As in the constructor, the change handlers wait until every field is filled; the
+                // filled fields are then written back once.
+                _blnSetUp = true;
                 BindReplicateDictionary();
+                _blnSetUp = false;
+                BindToReplicateSamples(false);
             }            
         }
 
         private void btnbringFromLims_Click(object sender, EventArgs e)
         {
-            var lW = new LimsWindow(false, UncertaintySolver);
-            lW.ShowDialog();
+            using (var lW = new LimsWindow(false, UncertaintySolver))
+            {
+                lW.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -125,15 +132,15 @@ namespace GarnoRa
             var rS = UncertaintySolver.RoutineSampleManager;
             SampleCalculator wC;
             
-            if (rS.AbsSdPooled.HasValue && !double.IsNaN(rS.AbsSdPooled.Value))
+            if (_useAbsoluteValues && rS.AbsSdPooled.HasValue && !double.IsNaN(rS.AbsSdPooled.Value))
             {
                 rS.AbsSdPooled = Math.Round(rS.AbsSdPooled.Value, 5);
                 inpRSd.DoubleValue = rS.AbsSdPooled;
             }
 
-            // Runs after the absolute block, so when both SdPooled and AbsSdPooled are set, the
-            // relative value is the one shown.
-            if (rS.SdPooled.HasValue && !double.IsNaN(rS.SdPooled.Value))
+            // Only the deviation of the page's mode is shown, so when both SdPooled and AbsSdPooled
+            // are set, the other one does not take the field.
+            if (!_useAbsoluteValues && rS.SdPooled.HasValue && !double.IsNaN(rS.SdPooled.Value))
             {
                 rS.SdPooled = Math.Round(rS.SdPooled.Value, 5);
                 inpRSd.DoubleValue = rS.SdPooled;
@@ -200,7 +207,7 @@ namespace GarnoRa
                     inpRN.IntegerValue = wC.ValidRows().Count;
                     inpRConcMin.DoubleValue = Math.Round(wC.AvgMin, 5);
                     inpRMaxConc.DoubleValue = Math.Round(wC.AvgMax, 5);
-                    inpRReplicateN.IntegerValue = rS.ReplicateCount;
+                    inpRReplicateN.IntegerValue = wC.TestSeriesDictionary.ReplicatesMax;
                 }
                 
                 // Valid worksheet rows lock the numeric fields and any stored dates. Without them,
@@ -363,9 +370,11 @@ namespace GarnoRa
         {
             var sampleCalculator = UncertaintySolver.RoutineSampleManager.Calculator;
             
-            var replicateSamplesWindow = new RoutineSamplesWindow(UncertaintySolver, sampleCalculator, _useAbsoluteValues);
-            replicateSamplesWindow.SampleSeriesCreated += routineSamplesWindow_SampleSeriesCreated;
-            replicateSamplesWindow.ShowDialog();
+            using (var replicateSamplesWindow = new RoutineSamplesWindow(UncertaintySolver, sampleCalculator, _useAbsoluteValues))
+            {
+                replicateSamplesWindow.SampleSeriesCreated += routineSamplesWindow_SampleSeriesCreated;
+                replicateSamplesWindow.ShowDialog();
+            }
         }
 
         /// <summary>

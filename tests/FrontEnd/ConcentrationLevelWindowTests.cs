@@ -43,6 +43,20 @@ namespace Tests.FrontEnd
             cb.SelectedItem = cb.Items.Cast<ListItem<T>>().First(li => li.BindedObject.Equals(value));
         }
 
+        /// <summary>
+        /// Pastes rows into the worksheet that the shown page's button opens, and closes it with OK.
+        /// </summary>
+        static void Paste(Form w, string button, string rows)
+        {
+            Dialogs.Answer(DialogResult.Cancel, sheet =>
+            {
+                Clipboard.SetText(rows);
+                Find<Button>(sheet, "btnPasteFromExcel").PerformClick();
+                Find<Button>(sheet, "btnOk").PerformClick();
+            });
+            Click(w, button);
+        }
+
         ConcentrationLevelWindow Open(UncertaintySolverBase uS)
         {
             _exited = false;
@@ -110,6 +124,86 @@ namespace Tests.FrontEnd
             Assert.Same(uS, _result);
             Assert.False(uS.IsReady);
             Assert.Equal(3, uS.ControlSampleManager.Sd);
+        }
+
+        /// <summary>
+        /// Duplicates, then triplicates: 2 % and 3 % at means 10 and 20, pooled
+        /// sqrt((2² · 2 + 3² · 2) / (6 - 2)) = sqrt 6.5 %.
+        /// </summary>
+        [Fact]
+        public void ChangedReplicateWorksheetGivesItsFiguresToThePageAndTheLevel()
+        {
+            var uS = new UncertaintySolver();
+            var w = Open(uS);
+            Choose(w, "drpReprod", ReproducibilityTypes.ControlSamplesAndReplicateSamples);
+            Choose(w, "drpMethodAndLab", BiasTypes.Crm);
+            Click(w, "btnNext");
+            Type(w, "inpCSSd", "3");
+            Click(w, "btnNext");
+            Paste(w, "btnBringReplicates", "9.8\t10.2\r\n19.4\t20.6\r\n");
+            Assert.Equal(2, Find<InputField>(Shown(w), "inpRReplicateN").IntegerValue);
+            Paste(w, "btnBringReplicates", "9.8\t10.2\t10\r\n19.4\t20.6\t20\r\n");
+            Assert.Equal(3, Find<InputField>(Shown(w), "inpRReplicateN").IntegerValue);
+            Assert.Equal(2.54951, Find<InputField>(Shown(w), "inpRSd").DoubleValue);
+            Assert.Equal(3, uS.RoutineSampleManager.ReplicateCount);
+            Assert.Equal(2.54951, uS.RoutineSampleManager.SdPooled);
+            w.Close();
+        }
+
+        /// <summary>
+        /// An absolute level whose replicate worksheet of duplicates (pooled sqrt 0.4 mg/l, or
+        /// sqrt 13 %) was deleted shows the absolute figure again when edited.
+        /// </summary>
+        [Fact]
+        public void EditedAbsoluteLevelShowsItsAbsolutePooledSd()
+        {
+            var level = new UncertaintySolverAbsolute();
+            var w = Open(level);
+            Choose(w, "drpReprod", ReproducibilityTypes.ControlSamplesAndReplicateSamples);
+            Choose(w, "drpMethodAndLab", BiasTypes.Crm);
+            Click(w, "btnNext");
+            Type(w, "inpCSSd", "0.4");
+            Click(w, "btnNext");
+            Paste(w, "btnBringReplicates", "9.8\t10.2\r\n19.4\t20.6\r\n");
+            Click(w, "btnDeleteWorksheet");
+            Assert.Equal(0.63246, Find<InputField>(Shown(w), "inpRSd").DoubleValue);
+            Click(w, "btnSaveCL");
+            _method.ConcentrationLevels.Add(level);
+
+            w = Open(level);
+            Click(w, "btnNext");
+            Click(w, "btnNext");
+            Assert.Equal(0.63246, Find<InputField>(Shown(w), "inpRSd").DoubleValue);
+            w.Close();
+        }
+
+        /// <summary>
+        /// A level saved while its CRM step held a worksheet that no CRM was made from: the step
+        /// opens for typing, and the CRM takes the typed values (s 4 %, not the worksheet's 2 %).
+        /// </summary>
+        [Fact]
+        public void TypedCrmLeavesAWorksheetNoCrmWasMadeFrom()
+        {
+            var uS = new UncertaintySolver();
+            Calculator.Sheet.Fill(uS.CrmSampleManager.Calculator.TestSeriesDictionary, "49", "51", "50");
+            EnterControlSamplesAndCrm(uS).Close();
+            var crm = ((CrmSeries)uS.BiasContributor).Single();
+            Assert.Equal(4, crm.ResultSd);
+            Assert.Equal(10.3, crm.ResultConc);
+        }
+
+        [Fact]
+        public void RebuiltPathReleasesItsOldLabels()
+        {
+            var w = Open(new UncertaintySolver());
+            Choose(w, "drpReprod", ReproducibilityTypes.ControlSamples);
+            Choose(w, "drpMethodAndLab", BiasTypes.Crm);
+            Click(w, "btnNext");
+            var oldPath = Find<FlowLayoutPanel>(Shown(w), "flowLayoutPanel6001").Controls.Cast<Control>().ToList();
+            Type(w, "inpCSSd", "3");
+            Assert.NotEmpty(oldPath);
+            Assert.All(oldPath, c => Assert.True(c.IsDisposed));
+            w.Close();
         }
 
         [Fact]
