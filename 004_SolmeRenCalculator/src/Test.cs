@@ -52,9 +52,8 @@ namespace SolmeRenCalculator
             }
             set
             {
-                // The event name "ReplicateNr" differs from the property name, so TestSeries,
-                // which listens only for "Conc", ignores it.
-                CheckPropertyChanged("ReplicateNr", ref _iReplicateNr, ref value);
+                // TestSeries listens only for "Conc", so it ignores this one.
+                CheckPropertyChanged("ReplNo", ref _iReplicateNr, ref value);
             }
         }
 
