@@ -209,7 +209,7 @@ namespace Tests.FrontEnd
             var file = Path.Combine(_dir, "cmd." + Settings.Default.MUkitFileExtension);
             Invoke("SaveFile", file, new Method { Name = "From the command line" });
             var exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(MainWindowTests).Assembly.CodeBase).LocalPath),
-                "..", "..", "..", "..", "001_GarnoRa", "bin", "Debug", "net48", "GarnoRa.exe");
+                "..", "..", "..", "..", "GarnoRa", "bin", "Debug", "net48", "GarnoRa.exe");
             var home = Directory.CreateDirectory(Path.Combine(_dir, "home")).FullName;
             var start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + file + "\"") { UseShellExecute = false };
             start.EnvironmentVariables["HOME"] = home;

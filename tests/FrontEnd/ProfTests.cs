@@ -36,7 +36,7 @@ namespace Tests.FrontEnd
 
         static string Sample([CallerFilePath] string here = "")
         {
-            return Path.Combine(Path.GetDirectoryName(here), "..", "..", "001_GarnoRa", "Examples", "comparisons.prof");
+            return Path.Combine(Path.GetDirectoryName(here), "..", "..", "GarnoRa", "Examples", "comparisons.prof");
         }
 
         static T Find<T>(Control form, string name) where T : Control
