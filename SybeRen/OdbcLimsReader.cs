@@ -184,11 +184,11 @@ namespace SybeRen
             var testSeries = new Dictionary<string, TestSeries>();
             try
             {
-                DataTable routes = ds.Tables[0];
+                DataTable table = ds.Tables[0];
 
-                for (int i = 0; i < routes.Rows.Count; i++)
+                for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    DataRow row = routes.Rows[i];
+                    DataRow row = table.Rows[i];
                     string name = row["Name"].ToString();
                     if (!testSeries.ContainsKey(name))
                         testSeries.Add(name, new TestSeries(name, Misc.ConvertToDateTime(row["Date"].ToString()))); 
@@ -212,12 +212,12 @@ namespace SybeRen
             List<TestSeriesResult> testSeries = null;
             try
             {
-                DataTable routes = ds.Tables[0];
-                testSeries = new List<TestSeriesResult>(routes.Rows.Count);
+                DataTable table = ds.Tables[0];
+                testSeries = new List<TestSeriesResult>(table.Rows.Count);
 
-                for (int i = 0; i < routes.Rows.Count; i++)
+                for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    DataRow row = routes.Rows[i];
+                    DataRow row = table.Rows[i];
                     try
                     {
                         var testSeriesResult = new TestSeriesResult(Misc.Parse(row["Result"].ToString()), (int)row["ReplCount"]);
@@ -271,12 +271,12 @@ namespace SybeRen
         {
             try
             {
-                DataTable routes = ds.Tables[0];
-                Analysis[] analysisMethods = new Analysis[routes.Rows.Count];
+                DataTable table = ds.Tables[0];
+                Analysis[] analysisMethods = new Analysis[table.Rows.Count];
 
-                for (int i = 0; i < routes.Rows.Count; i++)
+                for (int i = 0; i < table.Rows.Count; i++)
                 {
-                    DataRow row = routes.Rows[i];
+                    DataRow row = table.Rows[i];
                     analysisMethods[i] = new Analysis(row["Name"].ToString(), row["AddInfo"].ToString());
                 }
 
