@@ -124,7 +124,7 @@ namespace SybeRen
         /// </exception>
         public override Analysis[] GetAnalysis()
         {
-            return ((List<Analysis>)GetXmlWSResponse<AnalysisList>(_uriWS.ToString() + "/replicates/analysis")).ToArray();
+            return GetXmlWSResponse<AnalysisList>(_uriWS.ToString() + "/replicates/analysis").ToArray();
         }
 
         /// <exception cref="System.ApplicationException">
@@ -139,7 +139,7 @@ namespace SybeRen
         /// </exception>
         public override Analysis[] GetControlAnalysis()
         {
-            return ((List<Analysis>)GetXmlWSResponse<AnalysisList>(_uriWS.ToString() + "/controls/analysis")).ToArray();
+            return GetXmlWSResponse<AnalysisList>(_uriWS.ToString() + "/controls/analysis").ToArray();
         }
 
         private string UrlEncode(string encodable)
