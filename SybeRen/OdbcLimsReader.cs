@@ -101,8 +101,7 @@ namespace SybeRen
                 throw new ApplicationException("The get test series ODBC-SQL failed! Check settings! Exception: " + e.Message, e);
             }
 
-            var testSeries = MapControlTestSeries(dsResult);
-            return testSeries;
+            return MapControlTestSeries(dsResult);
         }
 
 
