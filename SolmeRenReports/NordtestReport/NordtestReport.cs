@@ -115,13 +115,13 @@ namespace SolmeRenReports.NordtestReport
         {
             reportControlRenderer.StartStep(new Text("2"),
 				new Text(Resource.QuantifyReproducibility), new Comma(), new Image(PathToResourceFile("eqn36_1.png")),new NewLine(),
-                new Text((UncertaintyComponentType)_us.ReproducibilityType == (UncertaintyComponentType)ReproducibilityTypes.ControlSamplesAndReplicateSamples ? Resource.AControlSample + "\n" + Resource.BNotControlSample : Resource.OnlyControlSample)
+                new Text(_us.ReproducibilityType == ReproducibilityTypes.ControlSamplesAndReplicateSamples ? Resource.AControlSample + "\n" + Resource.BNotControlSample : Resource.OnlyControlSample)
 				);
 
             SampleManager controlSampleManager = _us.ControlSampleManager;
             // The "A: " prefix only makes sense when a part B follows, which is the case for
             // control plus replicate samples.
-            reportControlRenderer.AddStepRow(new Text(((UncertaintyComponentType)_us.ReproducibilityType == (UncertaintyComponentType)ReproducibilityTypes.ControlSamplesAndReplicateSamples ? 
+            reportControlRenderer.AddStepRow(new Text((_us.ReproducibilityType == ReproducibilityTypes.ControlSamplesAndReplicateSamples ? 
 				"A: " : "") + Resource.SdControlSamples, Style.Bold));
             
             if (!String.IsNullOrEmpty(controlSampleManager.AddInfo))
@@ -150,7 +150,7 @@ namespace SolmeRenReports.NordtestReport
 
             // Types are compared by .Value rather than by reference, so distinct
             // UncertaintyComponentType instances of the same kind still match.
-            if (((UncertaintyComponentType)_us.ReproducibilityType).Value == ((UncertaintyComponentType)ReproducibilityTypes.ControlSamplesAndReplicateSamples).Value)
+            if (_us.ReproducibilityType.Value == ReproducibilityTypes.ControlSamplesAndReplicateSamples.Value)
             {
                 RenderStep2ControlAndReplicateSamples();
             }
@@ -169,15 +169,15 @@ namespace SolmeRenReports.NordtestReport
 				);
                 
 			// If BiasType matches none of the three kinds, step 3 shows only its heading.
-			if (((UncertaintyComponentType)_us.BiasType).Value == ((UncertaintyComponentType)BiasTypes.Crm).Value)
+			if (_us.BiasType.Value == BiasTypes.Crm.Value)
             {
                 RenderStep3Crm();
             }
-            else if (((UncertaintyComponentType)_us.BiasType).Value == ((UncertaintyComponentType)BiasTypes.InterLabComparison).Value)
+            else if (_us.BiasType.Value == BiasTypes.InterLabComparison.Value)
             {
                 RenderStep3InterLab();
             }
-            else if (((UncertaintyComponentType)_us.BiasType).Value == ((UncertaintyComponentType)BiasTypes.RecoveryTest).Value)
+            else if (_us.BiasType.Value == BiasTypes.RecoveryTest.Value)
             {
                 RenderStep3RecoveryTests();
             }
