@@ -503,19 +503,19 @@ namespace SolmeRenReports.NordtestReport
         }
         
         private delegate Cell[] CreateTRow<T>(T tObj, int num);
-        private void CreateTables<T>(IList<T> ilcs, Cell[] columns, int iMaxColumnCount, CreateTRow<T> createRowFunction)
+        private void CreateTables<T>(IList<T> items, Cell[] columns, int iMaxColumnCount, CreateTRow<T> createRowFunction)
         {
-            IEnumerable<T> row = null;
+            IEnumerable<T> page = null;
             int iCurPage = 0;
             // Tables are split into pages of at most iMaxColumnCount items, because each item
             // becomes a column after transposing. Example: 19 items with a page size of 8 give
             // pages holding items 1–8, 9–16 and 17–19. An empty list produces no table at all. The
-            // loop stops at the first empty page, so ilcs must not change while it is paged.
-            while ((row = ilcs.Skip(iCurPage * iMaxColumnCount).Take(iMaxColumnCount).ToArray()).Count() > 0)
+            // loop stops at the first empty page, so items must not change while they are paged.
+            while ((page = items.Skip(iCurPage * iMaxColumnCount).Take(iMaxColumnCount).ToArray()).Count() > 0)
             {
                 // The start index is passed so numbering continues across pages. The second page
                 // of 8 numbers its items 9, 10 and so on, not 1 again.
-                CreateTable(row, createRowFunction, iCurPage * iMaxColumnCount, columns);
+                CreateTable(page, createRowFunction, iCurPage * iMaxColumnCount, columns);
                 iCurPage++;
             }
         }
