@@ -450,27 +450,27 @@ namespace SolmeRenReports.NordtestReport
             if (routineSampleManager.RowCount != null && routineSampleManager.RowCount.Value > 0)
                 reportControlRenderer.AddStepRow(new Text(Resource.NumberOfReplicateSamples), new Colon(), new Text(routineSampleManager.RowCount.ToString()));
 
-			TestSeriesReplicateDictionary firstLevelConc = routineSampleManager.Calculator.TestSeriesDictionary;
+			TestSeriesReplicateDictionary testSeriesDictionary = routineSampleManager.Calculator.TestSeriesDictionary;
 			
 			if (routineSampleManager.ReplicateCount != null && routineSampleManager.ReplicateCount > 0)
             {
 				// When no replicate series rows are valid, the configured ReplicateCount is shown.
 				// Otherwise the actual minimum and maximum per series are shown, collapsed to one
 				// number when they are equal, such as "2", or shown as a range such as "2 – 4".
-				if (firstLevelConc.ValidRows.Count == 0)
+				if (testSeriesDictionary.ValidRows.Count == 0)
 				{
 					reportControlRenderer.AddStepRow(new Text(Resource.ParallellMeasurementsCount), new Colon(),
 						new Text(routineSampleManager.ReplicateCount.ToString()));
 				}
-				else if (firstLevelConc.ReplicatesMin == firstLevelConc.ReplicatesMax)
+				else if (testSeriesDictionary.ReplicatesMin == testSeriesDictionary.ReplicatesMax)
 				{
 					reportControlRenderer.AddStepRow(new Text(Resource.ParallellMeasurementsCount), new Colon(),
-						new Text(firstLevelConc.ReplicatesMin.ToString()));
+						new Text(testSeriesDictionary.ReplicatesMin.ToString()));
 				}
 				else
 				{
 					reportControlRenderer.AddStepRow(new Text(Resource.ParallellMeasurementsCount), new Colon(),
-						new Text(firstLevelConc.ReplicatesMin.ToString()), new Line(), new Text(firstLevelConc.ReplicatesMax.ToString()));
+						new Text(testSeriesDictionary.ReplicatesMin.ToString()), new Line(), new Text(testSeriesDictionary.ReplicatesMax.ToString()));
 				}
             }
 
