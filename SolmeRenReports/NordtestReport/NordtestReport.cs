@@ -217,8 +217,8 @@ namespace SolmeRenReports.NordtestReport
             // The expanded uncertainty uses its own number of decimals and can be rounded up
             // instead of to nearest. For example, 4.231 at one decimal becomes 4.3 when always
             // rounding up, versus 4.2 normally.
-            var su = ExpandedUncertaintyAlwaysUp ? TorbenexMath.RoundToStringUp(_us.ExpandedUncertainty, ExpandedUncertaintyDecimalPlaces) :  TorbenexMath.RoundToString(_us.ExpandedUncertainty, ExpandedUncertaintyDecimalPlaces);
-			reportControlRenderer.AddStepRow(new Image(PathToResourceFile("eqn34_1.png")), new Equals(), new Text(su), new Space(), new Text(_strOverAllUnit)
+            var expandedUncertainty = ExpandedUncertaintyAlwaysUp ? TorbenexMath.RoundToStringUp(_us.ExpandedUncertainty, ExpandedUncertaintyDecimalPlaces) :  TorbenexMath.RoundToString(_us.ExpandedUncertainty, ExpandedUncertaintyDecimalPlaces);
+			reportControlRenderer.AddStepRow(new Image(PathToResourceFile("eqn34_1.png")), new Equals(), new Text(expandedUncertainty), new Space(), new Text(_strOverAllUnit)
 				);
             reportControlRenderer.AddStepRow(new Text(_us.AdditionalInformation));
 			reportControlRenderer.EndStep();
