@@ -564,12 +564,12 @@ namespace SolmeRenReports.NordtestReport
             reportControlRenderer.EndTable();
         }
 
-        private Cell[] CreateCrmRow(Crm crm, int _i)
+        private Cell[] CreateCrmRow(Crm crm, int i)
         {
             // Ten cells, one per header in RenderStep3Crm. This count must stay in step with that
             // column array for the transpose.
             var r = new Cell[10];
-            r[0] = new Cell(new Text(_i.ToString()));
+            r[0] = new Cell(new Text(i.ToString()));
             r[1] = new Cell(new Text(ConcToString(crm.CertifiedConc)), new Space(), new Text(crm.Unit));
             r[2] = new Cell(new Text(ToString(crm.CertifiedConcSe)), new Space(), new Text(_strOverAllUnit));
             r[3] = new Cell(new Text(ConcToString(crm.ResultConc)), new Space(), new Text(crm.Unit));
@@ -585,10 +585,10 @@ namespace SolmeRenReports.NordtestReport
             return r;
         }
 
-        private Cell[] CreateInterlabCompRow(InterlaboratoryComparison interlabComp, int _i)
+        private Cell[] CreateInterlabCompRow(InterlaboratoryComparison interlabComp, int i)
         {
             return new Cell[] {
-				new Cell(new Text(_i.ToString())),
+				new Cell(new Text(i.ToString())),
 				new Cell(new Text(ConcToString(interlabComp.AssignedConc)), new Space(), new Text(interlabComp.Unit)),
                 new Cell(new Text(ConcToString(interlabComp.MeasuredConc)), new Space(), new Text(interlabComp.Unit)),
 				new Cell(new Text(ToString(_us.IsAbsolute ? interlabComp.SolveAbsBias() : interlabComp.SolveBias())), new Space(), new Text(_strOverAllUnit)),
