@@ -41,9 +41,9 @@ namespace SolmeRenReports.NordtestReport
             return (string)Render(new HtmlNordtestReportRenderer());
         }
         
-        public object Render(INordtestReportRenderer _reportControlRenderer)
+        public object Render(INordtestReportRenderer renderer)
         {
-            reportControlRenderer = _reportControlRenderer;
+            reportControlRenderer = renderer;
 
             // The reproducibility state is refreshed before any step reads StdReproducibility or
             // the combined and expanded values. Moving this call below the steps would render
