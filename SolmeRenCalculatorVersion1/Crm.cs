@@ -124,12 +124,12 @@ namespace SolmeRenCalculatorVersion1
             get
             {
                 // Returns the cached value, or fetches the series average and caches it.
-                double dblResult = (double)0;
+                double dblResult = 0;
                 try
                 {
                     if (!_dblMeasuredConc.HasValue)
                     {
-                        this._dblMeasuredConc = dblResult = (double)this._testSeriesList.Avg.Value;
+                        this._dblMeasuredConc = dblResult = this._testSeriesList.Avg.Value;
                     }
                     else
                     {
@@ -146,7 +146,7 @@ namespace SolmeRenCalculatorVersion1
             }
             set
             {
-                double? newVal = value as double?;
+                double? newVal = value;
                 CheckPropertyChanged("ResultConc", ref this._dblMeasuredConc, ref newVal);
             }
         }
@@ -159,12 +159,12 @@ namespace SolmeRenCalculatorVersion1
             get 
             { 
                 // Same caching pattern as ResultConc, using the series standard deviation.
-                double dblResult = (double)0;
+                double dblResult = 0;
                 try
                 {
                     if (!_dblMeasuredSd.HasValue)
                     {
-                        this._dblMeasuredSd = dblResult = (double)this._testSeriesList.Sd.Value;
+                        this._dblMeasuredSd = dblResult = this._testSeriesList.Sd.Value;
                     }
                     else
                     {
@@ -179,7 +179,7 @@ namespace SolmeRenCalculatorVersion1
             }
             set 
             {
-                double? newVal = value as double?;
+                double? newVal = value;
                 CheckPropertyChanged("ResultSd", ref this._dblMeasuredSd, ref newVal);
             }
         }
@@ -191,16 +191,16 @@ namespace SolmeRenCalculatorVersion1
             get
             {
                 // Same caching pattern as ResultConc, using the series count.
-                int iResult = (int)0;
+                int iResult = 0;
                 try
                 {
                     if (!_iResultN.HasValue)
                     {
-                        this._iResultN = iResult = (int)this._testSeriesList.Count.Value;
+                        this._iResultN = iResult = this._testSeriesList.Count.Value;
                     }
                     else
                     {
-                        iResult = (int)this._iResultN.Value;
+                        iResult = this._iResultN.Value;
                     }
                 }
                 catch (Exception)
@@ -211,7 +211,7 @@ namespace SolmeRenCalculatorVersion1
             }
             set
             {
-                int? newVal = value as int?;
+                int? newVal = value;
                 CheckPropertyChanged("ResultN", ref this._iResultN, ref newVal);
             }
         }

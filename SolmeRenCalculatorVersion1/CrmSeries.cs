@@ -23,7 +23,7 @@ namespace SolmeRenCalculatorVersion1
                 Crm crm = this[0];
                 double RMSBias = this.SolveRMSBias();
                 double UCref = SolveUCref();
-                double UResult = crm.ResultSd / Math.Sqrt((double)crm.ResultN);
+                double UResult = crm.ResultSd / Math.Sqrt(crm.ResultN);
                 return Math.Sqrt(RMSBias * RMSBias + UResult * UResult + UCref * UCref);
             }
             return base.SolveUBias();

@@ -185,7 +185,7 @@ namespace SolmeRenCalculatorVersion1
         /// </summary>
         public double SolveUCref()
         {
-            return this.SolveFixedStandardDeviation() / Math.Sqrt((double)this.PartcipantCount);
+            return this.SolveFixedStandardDeviation() / Math.Sqrt(this.PartcipantCount);
         }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace SolmeRenCalculatorVersion2 {
       double avg = Avg(inputArray);
       double sqsum = KahanSquareSumDifference(inputArray, avg);
       double sum = KahanSumDifference(inputArray, avg);
-      double size = (double)inputArray.Length;
+      double size = inputArray.Length;
       // Subtracting sum*sum/N removes the error left in the mean; with an exact mean, sum is 0 and
       // this is just sqsum.
       double intermediateResult = sqsum - sum * sum / size;
@@ -86,7 +86,7 @@ namespace SolmeRenCalculatorVersion2 {
     }
     public static double Avg(double[] inputArray) {
       // An empty array gives 0/0, which is NaN.
-      return Sum(inputArray) / (double)inputArray.Length;
+      return Sum(inputArray) / inputArray.Length;
     }
     //Kahan summation algorithm: http://en.wikipedia.org/wiki/Kahan_summation_algorithm
     public static double Sum(double[] inputArray) {
