@@ -52,7 +52,7 @@ namespace SolmeRenCalculatorVersion1
         {
             if (Count > 0)
             {
-                double[] bias = this.Cast<IBiasVariable>().Select(b => b.SolveUCref()).ToArray<double>();
+                double[] bias = this.Select(b => b.SolveUCref()).ToArray<double>();
                 return TorbenexMath.Avg(bias);
             }
             return 0;
@@ -65,7 +65,7 @@ namespace SolmeRenCalculatorVersion1
         {
             if (Count > 0)
             {
-                double[] bias = this.Cast<IBiasVariable>().Select(b => b.SolveBias()).ToArray<double>();
+                double[] bias = this.Select(b => b.SolveBias()).ToArray<double>();
                 return TorbenexMath.RMS(bias);
             }
             return 0;

@@ -163,7 +163,7 @@ namespace SolmeRenCalculatorVersion1
             // gives 0.
             if (_recoveryTests.Count > 0)
             {
-                double[] bias = this._recoveryTests.Cast<IBiasVariable>().Select(b => b.SolveBias()).ToArray<double>();
+                double[] bias = this._recoveryTests.Select(b => b.SolveBias()).ToArray<double>();
                 return TorbenexMath.RMS(bias);
             }
             return 0;

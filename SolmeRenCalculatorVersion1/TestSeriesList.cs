@@ -63,10 +63,10 @@ namespace SolmeRenCalculatorVersion1 {
     }
     private double SolveAvg() {
       // Average of the series averages; each series throws if it has no tests.
-      return TorbenexMath.Avg(_lstTestSeries.Cast<ITestSeries>().Select(test => test.Avg).ToArray());
+      return TorbenexMath.Avg(_lstTestSeries.Select(test => test.Avg).ToArray());
     }
     private double SolveSd(double avg) {
-      double[] values = _lstTestSeries.Cast<ITestSeries>().Select(test => test.Avg).ToArray();
+      double[] values = _lstTestSeries.Select(test => test.Avg).ToArray();
       // Relative standard deviation in percent: averages 9, 10, 11 have sd 1 and mean 10, giving
       // 10.
       return (TorbenexMath.StandardDeviation(values)) / avg * 100;

@@ -71,7 +71,7 @@ namespace SolmeRenCalculatorVersion2 {
         if(_lstTests.Count < 1)
           throw new ApplicationException("Average cannot be evaluated from a nonexisting series!");
         if(!_dblAvg.HasValue) {
-          _dblAvg = TorbenexMath.Avg(_lstTests.Cast<Test>().Select(test => test.Conc).ToArray());
+          _dblAvg = TorbenexMath.Avg(_lstTests.Select(test => test.Conc).ToArray());
         }
         return _dblAvg.Value;
       }
@@ -81,7 +81,7 @@ namespace SolmeRenCalculatorVersion2 {
         if(_lstTests.Count < 1)
           throw new ApplicationException("Min cannot be evaluated from a nonexisting series!");
         if(!_dblMin.HasValue) {
-          _dblMin = TorbenexMath.Min(_lstTests.Cast<Test>().Select(test => test.Conc));
+          _dblMin = TorbenexMath.Min(_lstTests.Select(test => test.Conc));
         }
         return _dblMin.Value;
       }
@@ -91,7 +91,7 @@ namespace SolmeRenCalculatorVersion2 {
         if(_lstTests.Count < 1)
           throw new ApplicationException("Min cannot be evaluated from a nonexisting series!");
         if(!_dblMax.HasValue) {
-          double[] t = _lstTests.Cast<Test>().Select(test => test.Conc).ToArray();
+          double[] t = _lstTests.Select(test => test.Conc).ToArray();
           _dblMax = TorbenexMath.Max(t);
         }
         return _dblMax.Value;

@@ -36,10 +36,10 @@ namespace SolmeRenCalculatorVersion2 {
     }
     private double SolveAvg() {
       // Average of the series averages; each series throws if it has no tests.
-      return TorbenexMath.Avg(_lstTestSeries.Cast<ITestSeries>().Select(test => test.Avg).ToArray());
+      return TorbenexMath.Avg(_lstTestSeries.Select(test => test.Avg).ToArray());
     }
     private double SolveAbsSd() {
-      return TorbenexMath.StandardDeviation(_lstTestSeries.Cast<ITestSeries>().Select(test => test.Avg).ToArray());
+      return TorbenexMath.StandardDeviation(_lstTestSeries.Select(test => test.Avg).ToArray());
     }
     private double SolveSd(double avg) {
       // Relative standard deviation in percent: averages 9, 10, 11 have sd 1 and mean 10, giving
