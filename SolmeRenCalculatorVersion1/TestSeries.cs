@@ -114,8 +114,7 @@ namespace SolmeRenCalculatorVersion1 {
         if(_lstTests.Count < 1)
           throw new ApplicationException("Min cannot be evaluated from a nonexisting series!");
         if(!_dblMax.HasValue) {
-          double[] t = _lstTests.Select(test => test.Conc).ToArray();
-          _dblMax = TorbenexMath.Max(t);
+          _dblMax = TorbenexMath.Max(_lstTests.Select(test => test.Conc).ToArray());
         }
         return _dblMax.Value;
       }

@@ -157,9 +157,7 @@ namespace SolmeRenCalculatorVersion1 {
 
     //http://en.wikipedia.org/wiki/Root_mean_square
     public static double RMS(double[] inputArray) {
-      double value = RMSSquared(inputArray);
-      value = Math.Sqrt(value);
-      return value;
+      return Math.Sqrt(RMSSquared(inputArray));
     }
     /// <summary>
     /// Divisor for estimating a standard deviation from the average range, keyed by replicates per
