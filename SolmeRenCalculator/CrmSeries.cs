@@ -20,8 +20,8 @@ namespace SolmeRenCalculator
 				double ucref = SolveUCref();
 				// Reading ResultSd throws when the CRM is absolute, so this path works only for
 				// relative CRMs.
-				double squareRoot_DivRepeatability = crm.ResultSd / Math.Sqrt(crm.ResultN);
-				return Math.Sqrt((rmsBias * rmsBias) + squareRoot_DivRepeatability * squareRoot_DivRepeatability + ucref * ucref);
+				double uResult = crm.ResultSd / Math.Sqrt(crm.ResultN);
+				return Math.Sqrt((rmsBias * rmsBias) + uResult * uResult + ucref * ucref);
 			}
 			else
 			{
@@ -38,8 +38,8 @@ namespace SolmeRenCalculator
 				Double ucref = SolveAbsUCref();
 				// Reading ResultAbsSd throws when the CRM is relative, so this path needs an
 				// absolute CRM.
-				Double squareRoot_DivRepeatability = crm.ResultAbsSd / Math.Sqrt(crm.ResultN);
-				return Math.Sqrt((rmsBias * rmsBias) + squareRoot_DivRepeatability * squareRoot_DivRepeatability + ucref * ucref);
+				Double uResult = crm.ResultAbsSd / Math.Sqrt(crm.ResultN);
+				return Math.Sqrt((rmsBias * rmsBias) + uResult * uResult + ucref * ucref);
 			}
 			else
 				return base.SolveAbsUBias();
