@@ -178,9 +178,9 @@ public abstract class UncertaintySolverBase : BaseNotifyPropertyChanged
                 // measured units.
                 if (IsAbsolute && BiasContributor is InterlaboratoryComparisonSeries)
                 {
-                    foreach (InterlaboratoryComparison nct in (InterlaboratoryComparisonSeries) BiasContributor)
+                    foreach (InterlaboratoryComparison comparison in (InterlaboratoryComparisonSeries) BiasContributor)
                     {
-                        nct.Unit = _strUnit;
+                        comparison.Unit = _strUnit;
                     }
                 }
             }
