@@ -73,9 +73,9 @@ namespace SolmeRenCalculator
 		{
 			if (obj is UncertaintyComponentType)
 			{
-				var obje = ((UncertaintyComponentType) obj).Value;
-				if (this.Value!=obje)
-					return (this.Value > obje)?1:-1;
+				var otherValue = ((UncertaintyComponentType) obj).Value;
+				if (this.Value!=otherValue)
+					return (this.Value > otherValue)?1:-1;
 				return 0;
 			}
 			return -1;
