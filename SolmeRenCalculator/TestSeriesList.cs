@@ -271,8 +271,8 @@ namespace SolmeRenCalculator
             // An empty list has no first series to take the replicate count from.
             if (Count == 0)
                 throw new ApplicationException("Cannot count sd from range for no results");
-            var p = _lstTestSeries.OfType<TestSeries>().ToArray()[0].Count; // because test series have equal count
-            return TorbenexMath.SdFromAvgRange(_dblAvgRange, p);
+            var testsCount = _lstTestSeries.OfType<TestSeries>().ToArray()[0].Count; // because test series have equal count
+            return TorbenexMath.SdFromAvgRange(_dblAvgRange, testsCount);
         }
 
 
