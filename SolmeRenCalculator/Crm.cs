@@ -28,7 +28,7 @@ namespace SolmeRenCalculator
 		private String _strMatrix;
 		#endregion
 
-		private CrmSampleCalculator _sampleManager;
+		private CrmSampleCalculator _calculator;
 
 		#region ctor
 		/// <summary>
@@ -81,7 +81,7 @@ namespace SolmeRenCalculator
 			{
 				// A new series drops the calculator and the measured values of the old one.
 				_testSeriesDictionary = value;
-				_sampleManager = null;
+				_calculator = null;
 				if (value != null)
 					_testSeriesList_PropertyChanged(this, null);
 			}
@@ -91,14 +91,14 @@ namespace SolmeRenCalculator
 		/// The calculator is created once around the dictionary as it is at that moment. Replacing
 		/// TestSeriesDictionary drops it, so the next read builds it around the new one.
 		/// </summary>
-		private CrmSampleCalculator CrmSampleManager
+		private CrmSampleCalculator Calculator
 		{
 			get
 			{
-				if (_sampleManager == null)
-					_sampleManager = new CrmSampleCalculator(_testSeriesDictionary);
+				if (_calculator == null)
+					_calculator = new CrmSampleCalculator(_testSeriesDictionary);
 
-				return _sampleManager;
+				return _calculator;
 			}
 		}
 
@@ -155,7 +155,7 @@ namespace SolmeRenCalculator
 					// computes it, rounds it to 5 decimals and caches it.
 					if (_dblMeasuredConc == null)
 					{
-						retVal = Math.Round(CrmSampleManager.Avg, 5);
+						retVal = Math.Round(Calculator.Avg, 5);
 						_dblMeasuredConc = retVal;
 					}
 					else
@@ -194,7 +194,7 @@ namespace SolmeRenCalculator
 				{
 					if (_dblMeasuredSd == null)
 					{
-						retVal = Math.Round(CrmSampleManager.Sd, 5);
+						retVal = Math.Round(Calculator.Sd, 5);
 						_dblMeasuredSd = retVal;
 					}
 					else
@@ -229,7 +229,7 @@ namespace SolmeRenCalculator
 				{
 					if (_dblMeasuredSd == null)
 					{
-						retVal = Math.Round(CrmSampleManager.AbsSd, 5);
+						retVal = Math.Round(Calculator.AbsSd, 5);
 						_dblMeasuredSd = retVal;
 					}
 					else
@@ -265,7 +265,7 @@ namespace SolmeRenCalculator
 					{
 						// Counts the valid rows of the series, and the result is cached like the
 						// other derived values.
-						retVal = CrmSampleManager.ValidRows().Count; // validissa laskee myös ainakin kaikki ne, jotka ovat numeerisia arvoja!!!
+						retVal = Calculator.ValidRows().Count; // validissa laskee myös ainakin kaikki ne, jotka ovat numeerisia arvoja!!!
 						_iResultN = retVal;
 					}
 					else
