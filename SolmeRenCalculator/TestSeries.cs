@@ -220,8 +220,7 @@ namespace SolmeRenCalculator
                 }
                 if (!_dblMax.HasValue)
                 {
-                    var arr = (from Test test in _lstTests select test.Conc).ToArray();
-                    _dblMax = TorbenexMath.Max(arr);
+                    _dblMax = TorbenexMath.Max(from Test test in _lstTests select test.Conc);
                 }
                 return _dblMax.Value;
             }

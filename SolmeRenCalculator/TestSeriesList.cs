@@ -402,8 +402,7 @@ namespace SolmeRenCalculator
 
         public TestSeriesList DeepClone()
         {
-            TestSeriesList result = ObjectCopier.Clone(this);
-            return result;
+            return ObjectCopier.Clone(this);
         }
     }
 }

@@ -83,8 +83,7 @@ namespace SolmeRenCalculator
 
         public override UncertaintySolverBase DeepClone()
         {
-            UncertaintySolver result = ObjectCopier.Clone(this);
-            return result;
+            return ObjectCopier.Clone(this);
         }
 
         #endregion
