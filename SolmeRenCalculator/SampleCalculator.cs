@@ -76,7 +76,7 @@ namespace SolmeRenCalculator
         {
             get
             {
-                return TorbenexMath.Avg(ValidRows().Cast<TestSeriesReplicateDictionaryRow>().Select(row => row.Avg).ToArray());
+                return TorbenexMath.Avg(ValidRows().Select(row => row.Avg).ToArray());
             }
         }
 
@@ -84,7 +84,7 @@ namespace SolmeRenCalculator
         {
             get
             {
-                return TorbenexMath.Min(ValidRows().Cast<TestSeriesReplicateDictionaryRow>().Select(row => row.Avg));
+                return TorbenexMath.Min(ValidRows().Select(row => row.Avg));
             }
         }
 
@@ -92,7 +92,7 @@ namespace SolmeRenCalculator
         {
             get
             {
-                return TorbenexMath.Max(ValidRows().Cast<TestSeriesReplicateDictionaryRow>().Select(row => row.Avg));
+                return TorbenexMath.Max(ValidRows().Select(row => row.Avg));
             }
         }
 
@@ -105,7 +105,7 @@ namespace SolmeRenCalculator
                     throw new ApplicationException("Cannot count avg range from no results");
                 }
                 // The relative range in percent. A range of 2 at an average of 50 gives 4.
-                return TorbenexMath.Avg(ValidRows().Cast<TestSeriesReplicateDictionaryRow>().Select(row => row.Range/row.Avg).ToArray())*100;
+                return TorbenexMath.Avg(ValidRows().Select(row => row.Range/row.Avg).ToArray())*100;
             }
         }
 
@@ -117,7 +117,7 @@ namespace SolmeRenCalculator
                 {
                     throw new ApplicationException("Cannot count abs avg range from no results");
                 }
-                return TorbenexMath.Avg(ValidRows().Cast<TestSeriesReplicateDictionaryRow>().Select(row => row.Range).ToArray());
+                return TorbenexMath.Avg(ValidRows().Select(row => row.Range).ToArray());
             }
         }
 
@@ -126,7 +126,7 @@ namespace SolmeRenCalculator
             get
             {
                 // The SD of row averages as a percent of the overall average.
-                return TorbenexMath.StandardDeviation(ValidRows().Cast<TestSeriesReplicateDictionaryRow>().Select(row => row.Avg).ToArray())/Avg*100;
+                return TorbenexMath.StandardDeviation(ValidRows().Select(row => row.Avg).ToArray())/Avg*100;
             }
         }
 
@@ -134,7 +134,7 @@ namespace SolmeRenCalculator
         {
             get
             {
-                return TorbenexMath.StandardDeviation(ValidRows().Cast<TestSeriesReplicateDictionaryRow>().Select(row => row.Avg).ToArray());
+                return TorbenexMath.StandardDeviation(ValidRows().Select(row => row.Avg).ToArray());
             }
         }
 
@@ -188,7 +188,7 @@ namespace SolmeRenCalculator
                 // Each row's range is turned into an SD using the d factor for its replicate
                 // count, expressed as a percent of the row average, and then averaged.
                 return TorbenexMath.Avg(ValidRows()
-                    .Cast<TestSeriesReplicateDictionaryRow>().Select(row => 100*row.Range/row.Avg/TorbenexMath.FactorD[row.Count]).ToArray());
+                    .Select(row => 100*row.Range/row.Avg/TorbenexMath.FactorD[row.Count]).ToArray());
             }
         }
 
@@ -202,7 +202,7 @@ namespace SolmeRenCalculator
                 }
 
                 return TorbenexMath.Avg(ValidRows()
-                    .Cast<TestSeriesReplicateDictionaryRow>().Select(row => row.Range / TorbenexMath.FactorD[row.Count]).ToArray());
+                    .Select(row => row.Range / TorbenexMath.FactorD[row.Count]).ToArray());
             }
         }
 

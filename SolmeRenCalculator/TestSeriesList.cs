@@ -127,7 +127,7 @@ namespace SolmeRenCalculator
 
         private double SolveAvg()
         {
-            return TorbenexMath.Avg(_lstTestSeries.Cast<ITestSeries>().Select(test => test.Avg).ToArray());
+            return TorbenexMath.Avg(_lstTestSeries.Select(test => test.Avg).ToArray());
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace SolmeRenCalculator
         /// </summary>
         private double SolveSd(double avg)
         {
-            return TorbenexMath.StandardDeviation(_lstTestSeries.Cast<ITestSeries>().Select(test => test.Avg).ToArray())/avg*100;
+            return TorbenexMath.StandardDeviation(_lstTestSeries.Select(test => test.Avg).ToArray())/avg*100;
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace SolmeRenCalculator
         /// </summary>
         private double SolveAbsSd()
         {
-            return TorbenexMath.StandardDeviation(_lstTestSeries.Cast<ITestSeries>().Select(test => test.Avg).ToArray());
+            return TorbenexMath.StandardDeviation(_lstTestSeries.Select(test => test.Avg).ToArray());
         }
 
         public double? Sd
