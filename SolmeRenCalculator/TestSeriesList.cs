@@ -127,7 +127,7 @@ namespace SolmeRenCalculator
 
         private double SolveAvg()
         {
-            return TorbenexMath.Avg(_lstTestSeries.Cast<ITestSeries>().Select(test => test.Avg).ToArray());
+            return TorbenexMath.Avg(_lstTestSeries.Select(test => test.Avg).ToArray());
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace SolmeRenCalculator
         /// </summary>
         private double SolveSd(double avg)
         {
-            return TorbenexMath.StandardDeviation(_lstTestSeries.Cast<ITestSeries>().Select(test => test.Avg).ToArray())/avg*100;
+            return TorbenexMath.StandardDeviation(_lstTestSeries.Select(test => test.Avg).ToArray())/avg*100;
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace SolmeRenCalculator
         /// </summary>
         private double SolveAbsSd()
         {
-            return TorbenexMath.StandardDeviation(_lstTestSeries.Cast<ITestSeries>().Select(test => test.Avg).ToArray());
+            return TorbenexMath.StandardDeviation(_lstTestSeries.Select(test => test.Avg).ToArray());
         }
 
         public double? Sd
@@ -271,8 +271,8 @@ namespace SolmeRenCalculator
             // An empty list has no first series to take the replicate count from.
             if (Count == 0)
                 throw new ApplicationException("Cannot count sd from range for no results");
-            var p = _lstTestSeries.OfType<TestSeries>().ToArray()[0].Count; // because test series have equal count
-            return TorbenexMath.SdFromAvgRange(_dblAvgRange, p);
+            var testsCount = _lstTestSeries.OfType<TestSeries>().ToArray()[0].Count; // because test series have equal count
+            return TorbenexMath.SdFromAvgRange(_dblAvgRange, testsCount);
         }
 
 
@@ -402,8 +402,7 @@ namespace SolmeRenCalculator
 
         public TestSeriesList DeepClone()
         {
-            TestSeriesList result = ObjectCopier.Clone(this);
-            return result;
+            return ObjectCopier.Clone(this);
         }
     }
 }
