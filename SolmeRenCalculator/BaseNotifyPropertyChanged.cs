@@ -20,7 +20,7 @@ namespace SolmeRenCalculator
         /// <summary>
         /// Raises PropertyChanged only when a handler is attached.
         /// </summary>
-        protected void NotePropertyChange(string propertyName)
+        protected void NotifyPropertyChange(string propertyName)
         {
             if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(propertyName)); }
         }
@@ -54,7 +54,7 @@ namespace SolmeRenCalculator
                 // Equals.
                 oVal = nVal;
                 //Call the method which notifies property changed.
-                NotePropertyChange(propertyName);
+                NotifyPropertyChange(propertyName);
                 return true;
             }
 

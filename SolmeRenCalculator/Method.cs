@@ -36,7 +36,7 @@ namespace SolmeRenCalculator
         private void _lstConcentrationLevels_ListChanged(object sender, ListChangedEventArgs e)
         {
             // Item changes within the list surface as a change of ConcentrationLevels itself.
-            NotePropertyChange("ConcentrationLevels");
+            NotifyPropertyChange("ConcentrationLevels");
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace SolmeRenCalculator
                 {
                     _lstConcentrationLevels.ListChanged += _lstConcentrationLevels_ListChanged;
                 }
-                NotePropertyChange("ConcentrationLevels");
+                NotifyPropertyChange("ConcentrationLevels");
             }
         }
     }

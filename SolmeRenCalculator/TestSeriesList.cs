@@ -374,13 +374,13 @@ namespace SolmeRenCalculator
             else if ((oVal == null && nVal != null) || !oVal.Equals(nVal))
             {
                 oVal = nVal;
-                NotePropertyChange(propertyName);
+                NotifyPropertyChange(propertyName);
                 return true;
             }
             return false;
         }
 
-        private void NotePropertyChange(string propertyName)
+        private void NotifyPropertyChange(string propertyName)
         {
             if (PropertyChanged != null)
             {

@@ -85,7 +85,7 @@ public abstract class UncertaintySolverBase : BaseNotifyPropertyChanged
         _dblStdBias = null;
         _dblRMSBias = null;
         _dblStdCref = null;
-        NotePropertyChange("BiasContributor");
+        NotifyPropertyChange("BiasContributor");
     }
 
     /// <summary>

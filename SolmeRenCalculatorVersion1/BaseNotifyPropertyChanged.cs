@@ -19,7 +19,7 @@ namespace SolmeRenCalculatorVersion1
         /// Notifies posseccive methods that a property changed
         /// </summary>
         /// <param name="propertyName">The name of the changed property.</param>
-        protected void NotePropertyChange(string propertyName)
+        protected void NotifyPropertyChange(string propertyName)
         {
             // Raised only when there are subscribers.
             if (PropertyChanged != null)
@@ -52,7 +52,7 @@ namespace SolmeRenCalculatorVersion1
             if (((oVal == null) && (nVal != null)) || ((oVal != null) &&  !(oVal.Equals(nVal))))
             {
                 oVal = nVal;
-                this.NotePropertyChange(propertyName);
+                this.NotifyPropertyChange(propertyName);
                 return true;
             }
             return false;

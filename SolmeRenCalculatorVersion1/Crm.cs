@@ -99,9 +99,9 @@ namespace SolmeRenCalculatorVersion1
                 this._dblMeasuredConc = null;
                 this._dblMeasuredSd = null;
                 this._iResultN = null;
-                this.NotePropertyChange("ResultConc");
-                this.NotePropertyChange("ResultSd");
-                this.NotePropertyChange("ResultN");
+                this.NotifyPropertyChange("ResultConc");
+                this.NotifyPropertyChange("ResultSd");
+                this.NotifyPropertyChange("ResultN");
         }
 
         public double CertifiedConc

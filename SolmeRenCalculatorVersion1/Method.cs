@@ -31,7 +31,7 @@ namespace SolmeRenCalculatorVersion1
 
         void _lstConcentrationLevels_ListChanged(object sender, ListChangedEventArgs e)
         {
-            this.NotePropertyChange("ConcentrationLevels");
+            this.NotifyPropertyChange("ConcentrationLevels");
         }
 
         [DataMember]
@@ -103,7 +103,7 @@ namespace SolmeRenCalculatorVersion1
                 this._lstConcentrationLevels = value;
                 if (value != null)
                     this._lstConcentrationLevels.ListChanged += new ListChangedEventHandler(_lstConcentrationLevels_ListChanged);
-                this.NotePropertyChange("ConcentrationLevels");
+                this.NotifyPropertyChange("ConcentrationLevels");
             }
         }
     }

@@ -231,12 +231,12 @@ namespace SolmeRenCalculatorVersion1 {
       // Only an actual change assigns the field and raises the property's notification.
       if((oVal == null && nVal != null) || !oVal.Equals(nVal)) {
         oVal = nVal;
-        NotePropertyChange(propertyName);
+        NotifyPropertyChange(propertyName);
         return true;
       }
       return false;
     }
-    private void NotePropertyChange(string propertyName) {
+    private void NotifyPropertyChange(string propertyName) {
       if(PropertyChanged != null)
         PropertyChanged(this,new PropertyChangedEventArgs(propertyName));
     }

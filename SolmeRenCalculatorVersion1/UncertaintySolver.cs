@@ -71,7 +71,7 @@ namespace SolmeRenCalculatorVersion1
             _dblRMSBias = null;
             _dblStdCref = null;
 
-            this.NotePropertyChange("BiasContributor");
+            this.NotifyPropertyChange("BiasContributor");
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace SolmeRenCalculatorVersion1
         public void ReproducibilityChanged(object sender, PropertyChangedEventArgs e)
         {
             _dblStdReproducibility = null;
-            this.NotePropertyChange(sender == this.ControlSamples ? "ControlSamples" : "ReplicateSamples");
+            this.NotifyPropertyChange(sender == this.ControlSamples ? "ControlSamples" : "ReplicateSamples");
         }
 
         /// <summary>
