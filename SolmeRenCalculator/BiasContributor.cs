@@ -39,12 +39,12 @@ namespace SolmeRenCalculator
 
         public virtual double SolveUCref()
         {
-            return Count > 0 ? TorbenexMath.Avg(this.Cast<IBiasVariable>().Select(b => b.SolveUCref()).ToArray()) : 0;
+            return Count > 0 ? TorbenexMath.Avg(this.Select(b => b.SolveUCref()).ToArray()) : 0;
         }
 
         public virtual double SolveRMSBias()
         {
-            return Count > 0 ? TorbenexMath.RMS(this.Cast<IBiasVariable>().Select(b => b.SolveBias()).ToArray()) : 0;
+            return Count > 0 ? TorbenexMath.RMS(this.Select(b => b.SolveBias()).ToArray()) : 0;
         }
 
         /// <summary>
@@ -70,12 +70,12 @@ namespace SolmeRenCalculator
 
         public virtual double SolveAbsUCref()
         {
-            return Count > 0 ? TorbenexMath.Avg(this.Cast<IBiasVariable>().Select(b => b.SolveAbsUCref()).ToArray()) : 0;
+            return Count > 0 ? TorbenexMath.Avg(this.Select(b => b.SolveAbsUCref()).ToArray()) : 0;
         }
 
         public virtual double SolveAbsRMSBias()
         {
-            return Count > 0 ? TorbenexMath.RMS(this.Cast<IBiasVariable>().Select(b => b.SolveAbsBias()).ToArray()) : 0;
+            return Count > 0 ? TorbenexMath.RMS(this.Select(b => b.SolveAbsBias()).ToArray()) : 0;
         }        
     }
 }

@@ -191,8 +191,7 @@ namespace SolmeRenCalculator
             // Zero tests would divide by zero in RMS, so 0 is returned instead.
             if (RecoveryTests.Count > RECOVERY_TEST_MINIMUM)
             {
-                // Every item must implement IBiasVariable, or the cast throws.
-                return TorbenexMath.RMS(RecoveryTests.Cast<IBiasVariable>().Select(b => b.SolveBias()).ToArray());
+                return TorbenexMath.RMS(RecoveryTests.Select(b => b.SolveBias()).ToArray());
             }
             else
             {
