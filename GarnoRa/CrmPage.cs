@@ -466,9 +466,9 @@ namespace GarnoRa
         {
             // Only the two date columns get the short date format. All other cells keep the
             // default formatting.
-            string propougtyName = dgCrms.Columns[e.ColumnIndex].DataPropertyName;
-            if (propougtyName == "DateTimeFrom" ||
-                propougtyName == "DateTimeTo")
+            string propertyName = dgCrms.Columns[e.ColumnIndex].DataPropertyName;
+            if (propertyName == "DateTimeFrom" ||
+                propertyName == "DateTimeTo")
             {
                 ShortFormDateFormat(e);
             }
