@@ -206,7 +206,7 @@ namespace GarnoRa
         /// <summary>
         /// Turns back to the previous step.
         /// </summary>
-        public void TurnLastPage()
+        public void TurnPreviousPage()
         {
             int i = _lstPages.IndexOf(_wpCurrent);
             if (i > 0)

@@ -329,7 +329,7 @@ namespace GarnoRa
             }
             else
             {
-                Wizard.TurnLastPage();
+                Wizard.TurnPreviousPage();
             }
         }
 
