@@ -276,16 +276,16 @@ namespace GarnoRa
                 if (_tsd != null && _tsd.ValidRows.Count > 0)
                 {
                     _crmSelected = CreateCrm(
-                        (double)inpCertConc.DoubleValue.Value,
-                        (double)inpCertConcSd.DoubleValue.Value,
+                        inpCertConc.DoubleValue.Value,
+                        inpCertConcSd.DoubleValue.Value,
                         _tsd);
                 }
                 else
                 {
-                    _crmSelected = CreateCrm((double)inpCertConc.DoubleValue.Value,
-                    (double)inpCertConcSd.DoubleValue.Value,
-                    (double)inpMeasuredConc.DoubleValue.Value,
-                    (double)inpMeasuredConcSd.DoubleValue.Value,
+                    _crmSelected = CreateCrm(inpCertConc.DoubleValue.Value,
+                    inpCertConcSd.DoubleValue.Value,
+                    inpMeasuredConc.DoubleValue.Value,
+                    inpMeasuredConcSd.DoubleValue.Value,
                     inpFieldMeasuredConcN.IntegerValue.Value);
                 }
 
@@ -296,11 +296,11 @@ namespace GarnoRa
                 // The dictionary is attached first, and the field values are written after it.
                 _crmSelected.TestSeriesDictionary = _tsd;
 
-                this.SetCrmResultSd(_crmSelected, (double)inpMeasuredConcSd.DoubleValue.Value);
+                this.SetCrmResultSd(_crmSelected, inpMeasuredConcSd.DoubleValue.Value);
                 _crmSelected.ResultN = inpFieldMeasuredConcN.IntegerValue.Value;
-                _crmSelected.ResultConc = (double)inpMeasuredConc.DoubleValue.Value;
-                _crmSelected.CertifiedConcSe = (double)inpCertConcSd.DoubleValue.Value;
-                _crmSelected.CertifiedConc = (double)inpCertConc.DoubleValue.Value;
+                _crmSelected.ResultConc = inpMeasuredConc.DoubleValue.Value;
+                _crmSelected.CertifiedConcSe = inpCertConcSd.DoubleValue.Value;
+                _crmSelected.CertifiedConc = inpCertConc.DoubleValue.Value;
             }
 
             _crmSelected.Unit = UncertaintySolver.Unit;
