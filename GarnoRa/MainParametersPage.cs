@@ -59,14 +59,14 @@ namespace GarnoRa
 
             drpReprod.Items.Clear();
             drpReprod.Items.AddRange(
-                Wizard.LstReprodTypes.Cast<ReproducibilityType>().Select(
+                Wizard.LstReprodTypes.Select(
                     rt =>
                         new ListItem<ReproducibilityType>(
                             ReproducibilityTypeToString(rt), rt)).ToArray());
 
             drpMethodAndLab.Items.Clear();
             drpMethodAndLab.Items.AddRange(
-                Wizard.LstBiasTypes.Cast<BiasType>().Select(
+                Wizard.LstBiasTypes.Select(
                     bt =>
                         new ListItem<BiasType>(
                             BiasTypeToString(bt), bt)).ToArray());
