@@ -139,8 +139,8 @@ namespace GarnoRa
             tbAnalyte.Text = _method.Analyte;
             tbMatrix.Text = _method.Matrix;
             tbPreparation.Text = _method.Preparation;
-            _usfList = new BindingList<UncertaintySolverFormatter>(_method.ConcentrationLevels.Cast<UncertaintySolverBase>().Select(us => new UncertaintySolverFormatter(us)).ToList());
-            var usfView = new Equin.ApplicationFramework.BindingListView<UncertaintySolverFormatter>((BindingList<UncertaintySolverFormatter>) _usfList);
+            _usfList = new BindingList<UncertaintySolverFormatter>(_method.ConcentrationLevels.Select(us => new UncertaintySolverFormatter(us)).ToList());
+            var usfView = new Equin.ApplicationFramework.BindingListView<UncertaintySolverFormatter>(_usfList);
             // Sorts by LimitLow in ascending order, with levels that have no lower limit first and
             // equal limits kept together. For example, lower limits 10, null and 5 are shown as
             // null, 5, 10.
@@ -224,7 +224,7 @@ namespace GarnoRa
             // _method.ConcentrationLevels and in _usfList together.
             _method.ConcentrationLevels.Remove(usToBeDeleted);
             // The formatter is found by reference to the level it wraps.
-            _usfList.Remove(_usfList.Cast<UncertaintySolverFormatter>().Where(usf => usf.UncertaintySolver == usToBeDeleted).ToArray()[0]);
+            _usfList.Remove(_usfList.Where(usf => usf.UncertaintySolver == usToBeDeleted).ToArray()[0]);
         }
 
         private void AddUncertaintySolver(UncertaintySolverBase uncertaintySolver)
