@@ -1,2 +1,0 @@
-using GarnoRa.Properties;
-using System.Windows.Forms;
