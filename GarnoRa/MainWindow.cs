@@ -349,11 +349,11 @@ namespace GarnoRa
             this.ValidateChildren();
             try
             {
-                var calculator = new DataContractSerializer(typeof(Method));
+                var serializer = new DataContractSerializer(typeof(Method));
                 // FileMode.Create overwrites an existing file.
                 var fs = new FileStream(filePath, FileMode.Create);
                 
-                calculator.WriteObject(fs, method);
+                serializer.WriteObject(fs, method);
                 fs.Close();
                 
                 // Path and flag are updated only after WriteObject succeeds; a failure leaves the
@@ -374,10 +374,10 @@ namespace GarnoRa
         {
             try
             {
-                var calculator = new DataContractSerializer(typeof(Method));
+                var serializer = new DataContractSerializer(typeof(Method));
                 Method method;
                 using (var fs = new FileStream(filePath, FileMode.Open))
-                    method = (Method)calculator.ReadObject(fs);
+                    method = (Method)serializer.ReadObject(fs);
 
                 AddToLatelyOpenedFiles(filePath);
 
@@ -437,10 +437,10 @@ namespace GarnoRa
         {
             try
             {
-                var calculator = new DataContractSerializer(typeof(SolmeRenCalculatorVersion1.Method));
+                var serializer = new DataContractSerializer(typeof(SolmeRenCalculatorVersion1.Method));
                 SolmeRenCalculatorVersion1.Method mukit1;
                 using (var fs = new FileStream(fileName, FileMode.Open))
-                    mukit1 = (SolmeRenCalculatorVersion1.Method)calculator.ReadObject(fs);
+                    mukit1 = (SolmeRenCalculatorVersion1.Method)serializer.ReadObject(fs);
 
                 // Version 1 files pass through the version 2 model, since only a 2-to-3
                 // conversion is used for the final form.
@@ -475,10 +475,10 @@ namespace GarnoRa
         {
             try
             {
-                var calculator = new DataContractSerializer(typeof(SolmeRenCalculatorVersion2.Method));
+                var serializer = new DataContractSerializer(typeof(SolmeRenCalculatorVersion2.Method));
                 SolmeRenCalculatorVersion2.Method mukit2;
                 using (var fs = new FileStream(fileName, FileMode.Open))
-                    mukit2 = (SolmeRenCalculatorVersion2.Method)calculator.ReadObject(fs);
+                    mukit2 = (SolmeRenCalculatorVersion2.Method)serializer.ReadObject(fs);
 
                 // Conversion happens straight away; the version 2 file is never written back.
                 var mukit3 = Components.Misc.ConvertToMUkit3Method(mukit2);
