@@ -82,8 +82,8 @@ namespace GarnoRa
                     DataContractSerializer ser = new DataContractSerializer(typeof(InterlaboratoryComparison[]));
 
                     InterlaboratoryComparison[] tests;
-                    using (FileStream test = new FileStream(FILEPATH, FileMode.Open))
-                        tests = (InterlaboratoryComparison[])ser.ReadObject(test);
+                    using (FileStream stream = new FileStream(FILEPATH, FileMode.Open))
+                        tests = (InterlaboratoryComparison[])ser.ReadObject(stream);
 
                     foreach (InterlaboratoryComparison ilc in tests)
                     {
