@@ -301,7 +301,7 @@ namespace GarnoRa
             {
                 // Rows are bound through the BindingListView, so DataBoundItem is an ObjectView
                 // wrapper and the record has to be taken from its Object property.
-                InterlaboratoryComparison[] arrayIlcs = dgTests.SelectedRows.Cast<DataGridViewRow>().Select<DataGridViewRow, InterlaboratoryComparison>(dgvr => (InterlaboratoryComparison)((ObjectView<InterlaboratoryComparison>)dgvr.DataBoundItem).Object).ToArray();
+                InterlaboratoryComparison[] arrayIlcs = dgTests.SelectedRows.Cast<DataGridViewRow>().Select<DataGridViewRow, InterlaboratoryComparison>(dgvr => ((ObjectView<InterlaboratoryComparison>)dgvr.DataBoundItem).Object).ToArray();
 
                 if (this.InterLabComparisonsSelected != null)
                 {
