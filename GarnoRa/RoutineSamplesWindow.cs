@@ -221,7 +221,7 @@ namespace GarnoRa
             }
         }
 
-        private void DrawChart(SampleCalculator sampleManager)
+        private void DrawChart(SampleCalculator sampleCalculator)
         {
             // With nothing selected there is no Y quantity to plot, so the chart is left as it
             // was.
@@ -245,7 +245,7 @@ namespace GarnoRa
             chrtR.Series[3].Color = Color.Red;
 
             //Which is which point will be drawn
-            ICollection<TestSeriesReplicateDictionaryRow> dataRows = sampleManager.ValidRows();
+            ICollection<TestSeriesReplicateDictionaryRow> dataRows = sampleCalculator.ValidRows();
             // The tag is a 1-based count of the valid rows, whether or not a row gets a point;
             // FocusDataPoint subtracts 1 to turn it back into a row index.
             int cont = 1;
@@ -260,7 +260,7 @@ namespace GarnoRa
                     DataPoint point = new DataPoint(row.Avg, 100 * row.Range / row.Avg);
                     point.Tag = cont;
 
-                    if (sampleManager.IsRowOutlier(row))
+                    if (sampleCalculator.IsRowOutlier(row))
                     {
                         chrtR.Series[2].Points.Add(point);
                     }
@@ -280,7 +280,7 @@ namespace GarnoRa
                     DataPoint point = new DataPoint(row.Avg, row.Range);
                     point.Tag = cont;
 
-                    if (sampleManager.IsRowOutlier(row))
+                    if (sampleCalculator.IsRowOutlier(row))
                     {
                         chrtR.Series[2].Points.Add(point);
                     }
@@ -306,7 +306,7 @@ namespace GarnoRa
                         DataPoint point = new DataPoint(row.Avg, srValue.Value);
                         point.Tag = cont;
 
-                        if (sampleManager.IsRowOutlier(row))
+                        if (sampleCalculator.IsRowOutlier(row))
                         {
                             chrtR.Series[2].Points.Add(point);
                         }
@@ -331,7 +331,7 @@ namespace GarnoRa
                         DataPoint point = new DataPoint(row.Avg, srValue.Value);
                         point.Tag = cont;
 
-                        if (sampleManager.IsRowOutlier(row))
+                        if (sampleCalculator.IsRowOutlier(row))
                         {
                             chrtR.Series[2].Points.Add(point);
                         }
