@@ -150,7 +150,7 @@ namespace GarnoRa
             {
                 // In percent mode this relies on Sd being relative, in percent, so the sigma lines
                 // sit at plus or minus Sd around zero.
-                double absSd = calc.Sd;
+                double relSd = calc.Sd;
                 foreach (TestSeriesReplicateDictionaryRow r in calc.ValidRows())
                 {
                     if (!r.IsValid)
@@ -184,12 +184,12 @@ namespace GarnoRa
                 chrtX.ChartAreas[0].AxisY.Name = Resource.ConcentrationDividedByAverage + " (%)";
                 chrtX.ChartAreas[0].AxisX.Name = Resource.Sample;
                 AddStripLine(0, Resource.Average, Color.DarkOliveGreen);
-                AddStripLine(absSd, Resource.OneSigma, Color.Blue);
-                AddStripLine(-absSd, Resource.OneSigma, Color.Blue);
-                AddStripLine(2 * absSd, Resource.TwoSigma, Color.Orange);
-                AddStripLine(-2 * absSd, Resource.TwoSigma, Color.Orange);
-                AddStripLine(3 * absSd, Resource.ThreeSigma, Color.Violet);
-                AddStripLine(-3 * absSd, Resource.ThreeSigma, Color.Violet);
+                AddStripLine(relSd, Resource.OneSigma, Color.Blue);
+                AddStripLine(-relSd, Resource.OneSigma, Color.Blue);
+                AddStripLine(2 * relSd, Resource.TwoSigma, Color.Orange);
+                AddStripLine(-2 * relSd, Resource.TwoSigma, Color.Orange);
+                AddStripLine(3 * relSd, Resource.ThreeSigma, Color.Violet);
+                AddStripLine(-3 * relSd, Resource.ThreeSigma, Color.Violet);
             }
             else
             {
