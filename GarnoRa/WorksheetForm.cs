@@ -295,7 +295,7 @@ namespace GarnoRa
             ContextMenuStrip cm = new ContextMenuStrip();
             ToolStripMenuItem tsmCopy = new ToolStripMenuItem(GarnoRa.Resources.Resource.Copy);
             ToolStripMenuItem tsmPaste = new ToolStripMenuItem(GarnoRa.Resources.Resource.Paste);
-            ToolStripMenuItem tsmClear = new ToolStripMenuItem(GarnoRa.Resources.Resource.Clip);
+            ToolStripMenuItem tsmCut = new ToolStripMenuItem(GarnoRa.Resources.Resource.Clip);
             
             tsmCopy.Click += delegate(object s, EventArgs e)
             {
@@ -306,7 +306,7 @@ namespace GarnoRa
                 PasteFromClipboard();
             };
             // Cut: copies the selection, then empties it as the Delete key does.
-            tsmClear.Click += delegate(object s, EventArgs e)
+            tsmCut.Click += delegate(object s, EventArgs e)
             {
                 CopyToClipboard();
                 dataGridView_KeyDown(dataGridView2, new KeyEventArgs(Keys.Delete));
@@ -314,7 +314,7 @@ namespace GarnoRa
             
             cm.Items.Add(tsmCopy);
             cm.Items.Add(tsmPaste);
-            cm.Items.Add(tsmClear);
+            cm.Items.Add(tsmCut);
 
             dataGridView2.ContextMenuStrip = cm;
         }
