@@ -87,7 +87,7 @@ namespace GarnoRa
             Controls.Add(wp);
         }
 
-        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SettingsWindow sw = new SettingsWindow();
             sw.LanguageChanged += sw_LanguageChanged;

@@ -46,16 +46,16 @@ namespace GarnoRa.RootApplication {
             }
         }
 
-        internal static System.Drawing.Size aboutToolStripMenuItem_Size {
+        internal static System.Drawing.Size settingsToolStripMenuItem_Size {
             get {
-                object obj = ResourceManager.GetObject("aboutToolStripMenuItem.Size", resourceCulture);
+                object obj = ResourceManager.GetObject("settingsToolStripMenuItem.Size", resourceCulture);
                 return ((System.Drawing.Size)(obj));
             }
         }
 
-        internal static string aboutToolStripMenuItem_Text {
+        internal static string settingsToolStripMenuItem_Text {
             get {
-                return ResourceManager.GetString("aboutToolStripMenuItem.Text", resourceCulture);
+                return ResourceManager.GetString("settingsToolStripMenuItem.Text", resourceCulture);
             }
         }
 
@@ -85,16 +85,16 @@ namespace GarnoRa.RootApplication {
             }
         }
 
-        internal static System.Drawing.Size helpToolStripMenuItem_Size {
+        internal static System.Drawing.Size toolsToolStripMenuItem_Size {
             get {
-                object obj = ResourceManager.GetObject("helpToolStripMenuItem.Size", resourceCulture);
+                object obj = ResourceManager.GetObject("toolsToolStripMenuItem.Size", resourceCulture);
                 return ((System.Drawing.Size)(obj));
             }
         }
 
-        internal static string helpToolStripMenuItem_Text {
+        internal static string toolsToolStripMenuItem_Text {
             get {
-                return ResourceManager.GetString("helpToolStripMenuItem.Text", resourceCulture);
+                return ResourceManager.GetString("toolsToolStripMenuItem.Text", resourceCulture);
             }
         }
 

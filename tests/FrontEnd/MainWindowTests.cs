@@ -147,7 +147,7 @@ namespace Tests.FrontEnd
                     drpLanguage.SelectedIndex = 1 - drpLanguage.SelectedIndex;
                     Find<Button>(form, "btnOk").PerformClick();
                 });
-                Menu("aboutToolStripMenuItem").PerformClick();
+                Menu("settingsToolStripMenuItem").PerformClick();
                 Assert.NotEqual(language, Settings.Default.Language);
                 Assert.NotSame(page, Find<MethodPage>(_window));
                 Assert.Same(page.Method, Find<MethodPage>(_window).Method);
