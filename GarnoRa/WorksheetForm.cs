@@ -417,7 +417,6 @@ namespace GarnoRa
             // Set before the rebuild so CellValidated ignores the values the rebuild writes.
             _blnPasting = true;
             string line = System.Windows.Forms.Clipboard.GetText();
-            string[] lines = line.TrimEnd().Split('\n');
             
             // The calculator parses the raw clipboard text and writes it into the model from the
             // given column and row offsets; the grid is then rebuilt from the model.
