@@ -416,11 +416,11 @@ namespace GarnoRa
         {
             // Set before the rebuild so CellValidated ignores the values the rebuild writes.
             _blnPasting = true;
-            string line = System.Windows.Forms.Clipboard.GetText();
+            string text = System.Windows.Forms.Clipboard.GetText();
             
             // The calculator parses the raw clipboard text and writes it into the model from the
             // given column and row offsets; the grid is then rebuilt from the model.
-            _sampleCalculator.PasteFromClipboard(line, iCols, iRows);
+            _sampleCalculator.PasteFromClipboard(text, iCols, iRows);
             
             UpdateDatagrid(dataGridView2, _tsd);
 
