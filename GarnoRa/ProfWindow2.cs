@@ -82,8 +82,8 @@ namespace GarnoRa
                     DataContractSerializer ser = new DataContractSerializer(typeof(InterlaboratoryComparison[]));
 
                     InterlaboratoryComparison[] tests;
-                    using (FileStream test = new FileStream(FILEPATH, FileMode.Open))
-                        tests = (InterlaboratoryComparison[])ser.ReadObject(test);
+                    using (FileStream stream = new FileStream(FILEPATH, FileMode.Open))
+                        tests = (InterlaboratoryComparison[])ser.ReadObject(stream);
 
                     foreach (InterlaboratoryComparison ilc in tests)
                     {
@@ -301,7 +301,7 @@ namespace GarnoRa
             {
                 // Rows are bound through the BindingListView, so DataBoundItem is an ObjectView
                 // wrapper and the record has to be taken from its Object property.
-                InterlaboratoryComparison[] arrayIlcs = dgTests.SelectedRows.Cast<DataGridViewRow>().Select<DataGridViewRow, InterlaboratoryComparison>(dgvr => (InterlaboratoryComparison)((ObjectView<InterlaboratoryComparison>)dgvr.DataBoundItem).Object).ToArray();
+                InterlaboratoryComparison[] arrayIlcs = dgTests.SelectedRows.Cast<DataGridViewRow>().Select<DataGridViewRow, InterlaboratoryComparison>(dgvr => ((ObjectView<InterlaboratoryComparison>)dgvr.DataBoundItem).Object).ToArray();
 
                 if (this.InterLabComparisonsSelected != null)
                 {

@@ -8,14 +8,14 @@ namespace GarnoRa.RootApplication {
     // with the /str option, or rebuild your VS project.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class MainWindow {
+    internal class MainWindowResource {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
         private static global::System.Globalization.CultureInfo resourceCulture;
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal MainWindow() {
+        internal MainWindowResource() {
         }
         
         /// <summary>
@@ -25,7 +25,7 @@ namespace GarnoRa.RootApplication {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("GarnoRa.RootApplication.MainWindow", typeof(MainWindow).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("GarnoRa.RootApplication.MainWindow", typeof(MainWindowResource).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -46,16 +46,16 @@ namespace GarnoRa.RootApplication {
             }
         }
 
-        internal static System.Drawing.Size aboutToolStripMenuItem_Size {
+        internal static System.Drawing.Size settingsToolStripMenuItem_Size {
             get {
-                object obj = ResourceManager.GetObject("aboutToolStripMenuItem.Size", resourceCulture);
+                object obj = ResourceManager.GetObject("settingsToolStripMenuItem.Size", resourceCulture);
                 return ((System.Drawing.Size)(obj));
             }
         }
 
-        internal static string aboutToolStripMenuItem_Text {
+        internal static string settingsToolStripMenuItem_Text {
             get {
-                return ResourceManager.GetString("aboutToolStripMenuItem.Text", resourceCulture);
+                return ResourceManager.GetString("settingsToolStripMenuItem.Text", resourceCulture);
             }
         }
 
@@ -85,16 +85,16 @@ namespace GarnoRa.RootApplication {
             }
         }
 
-        internal static System.Drawing.Size helpToolStripMenuItem_Size {
+        internal static System.Drawing.Size toolsToolStripMenuItem_Size {
             get {
-                object obj = ResourceManager.GetObject("helpToolStripMenuItem.Size", resourceCulture);
+                object obj = ResourceManager.GetObject("toolsToolStripMenuItem.Size", resourceCulture);
                 return ((System.Drawing.Size)(obj));
             }
         }
 
-        internal static string helpToolStripMenuItem_Text {
+        internal static string toolsToolStripMenuItem_Text {
             get {
-                return ResourceManager.GetString("helpToolStripMenuItem.Text", resourceCulture);
+                return ResourceManager.GetString("toolsToolStripMenuItem.Text", resourceCulture);
             }
         }
 
