@@ -12,7 +12,7 @@ namespace GarnoRa
         private string _strTitle;
         private Boolean _blnChangeTextWithoutErrorNote;
         private Boolean _blnCompulsory;
-        private UpdateInputFieldWithNewValue _uifwnv;
+        private UpdateInputFieldWithNewValue _getNewValue;
         private INotifyPropertyChanged _boundObject;
 
         public delegate object UpdateInputFieldWithNewValue();
@@ -30,7 +30,7 @@ namespace GarnoRa
             _strUnit = "";
             DecimalPlaces = null;
             NeededForNordtestReport = false;
-            _uifwnv = null;
+            _getNewValue = null;
         }
 
         private Boolean ValidateControl()
@@ -118,12 +118,12 @@ namespace GarnoRa
         /// The subscription is only made when both arguments are non-null. A new Bind first undoes
         /// the previous one, and UnBind detaches the handler from the bound object.
         /// </summary>
-        public void Bind(System.ComponentModel.INotifyPropertyChanged obj, UpdateInputFieldWithNewValue uifwnv)
+        public void Bind(System.ComponentModel.INotifyPropertyChanged obj, UpdateInputFieldWithNewValue getNewValue)
         {
-            if (obj != null && uifwnv != null)
+            if (obj != null && getNewValue != null)
             {
                 UnBind();
-                _uifwnv = uifwnv;
+                _getNewValue = getNewValue;
                 _boundObject = obj;
                 obj.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(obj_PropertyChanged);
             }
@@ -152,9 +152,9 @@ namespace GarnoRa
         private void obj_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             
-                if (_uifwnv == null) return;
+                if (_getNewValue == null) return;
                 Object newValue;
-                newValue = _uifwnv();
+                newValue = _getNewValue();
                 switch (FieldType)
                 {
                     case InputFieldType.Integer:
@@ -177,7 +177,7 @@ namespace GarnoRa
             if (_boundObject != null)
                 _boundObject.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(obj_PropertyChanged);
             _boundObject = null;
-            _uifwnv = null;
+            _getNewValue = null;
         }
 
         public void Empty()
